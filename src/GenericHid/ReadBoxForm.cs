@@ -1,8 +1,5 @@
-using DevExpress.Utils;
 using GenericHid.Languages;
 using GenericHid.Util;
-using GenericHid.Util.ChartInfo;
-using GenericHid.Util.Const;
 using FenleNex;
 using System;
 using System.Collections.Generic;

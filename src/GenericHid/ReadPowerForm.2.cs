@@ -11,11 +11,6 @@ namespace GenericHid
     public partial class ReadPowerForm : System.Windows.Forms.Form
     {
         /// <summary>
-        /// Static, so every instance of the form shares the same port object.
-        /// </summary>
-        internal static SerialPortBox SerialPortBox1;
-
-        /// <summary>
         /// High byte times 256 plus low byte, for example 0x01, 0x2C gives "300".
         /// </summary>
         public static string DataToShow(byte DataH, byte DataL)
@@ -23,15 +18,6 @@ namespace GenericHid
             string str = ((DataH * 256) + DataL).ToString();
             return str;
         }
-        private static readonly int NTC_RT_MIN;
-        private static readonly int NTC_RT_MAX;
-        private static readonly int NTC_RT_SIZE;
-        private static readonly int NTC_RT_STEP;
-        /// <summary>
-        /// calcNtcTempByRes needs this table in descending resistance order, with entry i standing
-        /// for NTC_RT_MIN + i * NTC_RT_STEP degrees and NTC_RT_SIZE entries in all.
-        /// </summary>
-        private static readonly int[] NtcRtTable;
 
         /// <summary>
         /// The X axis runs from Lo_Min − IDelta, clamped at 0, up to Lo_Max + 1.5 × IDelta. For

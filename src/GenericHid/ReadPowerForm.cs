@@ -1,4 +1,3 @@
-using Spire.Doc;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,15 +7,11 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 using Microsoft.Win32.SafeHandles;
 using DataTable = System.Data.DataTable;
-using GenericHid.asynSocket;
 using GenericHid.Util;
-using GenericHid.Data_Model;
 using GenericHid.Languages;
 using static GenericHid.ReadPowerForm;
 using FenleNex;
 using System.Runtime.Remoting.Contexts;
-using static GenericHid.ControlForm;
-using DevExpress.Utils.VisualEffects;
 
 namespace GenericHid
 {
@@ -43,9 +38,6 @@ namespace GenericHid
         int[] Dimming = new int[7];
         //灯具已经工作的总时间
         string Operating_Time;
-
-        internal static SerialPortBox SerialPortBox1;//等于主界面的SerialPortBox.serialPortBox
-        internal static ReadPowerForm FrmPower;
 
         private UpdateCurveSeries updateCurveSeries = null;
 
@@ -395,8 +387,8 @@ namespace GenericHid
                 OBJlanguage.DicLanguage["adaptive_mid_align"],
                 OBJlanguage.DicLanguage["adaptive_pct"]});
             // This needs comboBox2 to already have a selection; with index -1 the Items lookup
-            // throws. The window title becomes the selected mode's text.
-            this.Text = comboBox2.Items[index].ToString();
+            // throws. The combo shows the selected mode's text again.
+            this.comboBox2.Text = comboBox2.Items[index].ToString();
             this.comboBox2.SelectedIndex = index;
 
             this.label28.Text = OBJlanguage.DicLanguage["DC_tabPage6_liangdulevel"];

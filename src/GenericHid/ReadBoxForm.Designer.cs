@@ -1,0 +1,9 @@
+namespace GenericHid
+{
+    partial class ReadBoxForm
+    {
+        private void InitializeComponent()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace GenericHid
+{
+    partial class ReadPowerForm
+    {
+        private void InitializeComponent()
+        {
+        }
+    }
+}

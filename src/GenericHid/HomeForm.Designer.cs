@@ -207,6 +207,33 @@ namespace GenericHid
             this.tabControl1 = new TabControl { Location = new Point(10, 65), Size = new Size(870, 540), ContextMenuStrip = this.contextMenuStrip1 };
             this.tabControl1.TabPages.AddRange(new TabPage[] { this.tabPage1, this.tabPage2, this.tabPage3, this.tabPage4, this.tabPage5, this.tabPage6, this.tabPage8 });
 
+            // 事件
+            this.chineseToolStripMenuItem.Click += new System.EventHandler(this.chineseToolStripMenuItem_Click);
+            this.englishToolStripMenuItem.Click += new System.EventHandler(this.englishToolStripMenuItem_Click);
+            this.openPortButton.Click += new System.EventHandler(this.openPortButton_Click);
+            foreach (Control control in new Control[] { this.ReadPower_label1, this.ReadDataBtn, this.ReadEmgBtn, this.ReadCorBtn, this.ReadWorkModelBtn, this.ReadLo_button, this.ReadOLC_button, this.ReadTime_button })
+                control.Click += new System.EventHandler(this.ReadPower_label1_Click);
+            this.TMSI_updateParameter.Click += new System.EventHandler(this.ReadPower_label1_Click);
+            this.ReadBox_label.Click += new System.EventHandler(this.ReadBox_label_Click);
+            this.WriteBox_label.Click += new System.EventHandler(this.WriteBox_label_Click);
+            this.WritePower_label1.Click += new System.EventHandler(this.WritePower_label1_Click);
+            this.UpdateTime_button.Click += new System.EventHandler(this.WritePower_label1_Click);
+            this.SaveLo_button.Click += new System.EventHandler(this.SaveLo_button_Click);
+            this.SaveOLC_button.Click += new System.EventHandler(this.SaveLo_button_Click);
+            this.Model_comboBox.SelectedIndexChanged += new System.EventHandler(this.Model_comboBox_SelectedIndexChanged);
+            this.Lo_textBox.KeyPress += new KeyPressEventHandler(this.Lo_textBox_KeyPress);
+            this.OLCSetting_Variable.CellEndEdit += new DataGridViewCellEventHandler(this.OLCSetting_Variable_CellEndEdit);
+            this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
+            this.btnSvaeShare.Click += new System.EventHandler(this.btnSvaeShare_Click);
+            this.radioButton1.MouseDown += new MouseEventHandler(this.radioButton1_MouseDown);
+            this.radioButton2.MouseDown += new MouseEventHandler(this.radioButton2_MouseDown);
+            this.radioButton3.MouseDown += new MouseEventHandler(this.radioButton3_MouseDown);
+            this.radioButton4.MouseDown += new MouseEventHandler(this.radioButton4_MouseDown);
+            this.RdBtnContingencyTrue.MouseDown += new MouseEventHandler(this.RdBtnContingencyTrue_MouseDown);
+            this.RdBtnContingencyFalse.MouseDown += new MouseEventHandler(this.RdBtnContingencyFalse_MouseDown);
+            this.TMSI_Update_model.Click += new System.EventHandler(this.TMSI_Update_model_Click);
+            this.TMSI_help.Click += new System.EventHandler(this.TMSI_help_Click);
+
             this.ClientSize = new Size(890, 615);
             this.Controls.AddRange(new Control[] { this.tabControl1, this.portComboBox, this.openPortButton, this.ReadPower_label1, this.WritePower_label1, this.ReadBox_label, this.WriteBox_label, this.menuStrip1 });
             this.MainMenuStrip = this.menuStrip1;

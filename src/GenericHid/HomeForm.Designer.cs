@@ -225,12 +225,10 @@ namespace GenericHid
             this.OLCSetting_Variable.CellEndEdit += new DataGridViewCellEventHandler(this.OLCSetting_Variable_CellEndEdit);
             this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
             this.btnSvaeShare.Click += new System.EventHandler(this.btnSvaeShare_Click);
-            this.radioButton1.MouseDown += new MouseEventHandler(this.radioButton1_MouseDown);
-            this.radioButton2.MouseDown += new MouseEventHandler(this.radioButton2_MouseDown);
-            this.radioButton3.MouseDown += new MouseEventHandler(this.radioButton3_MouseDown);
-            this.radioButton4.MouseDown += new MouseEventHandler(this.radioButton4_MouseDown);
-            this.RdBtnContingencyTrue.MouseDown += new MouseEventHandler(this.RdBtnContingencyTrue_MouseDown);
-            this.RdBtnContingencyFalse.MouseDown += new MouseEventHandler(this.RdBtnContingencyFalse_MouseDown);
+            foreach (RadioButton radio in new[] { this.radioButton1, this.radioButton2, this.radioButton3, this.radioButton4 })
+                radio.MouseDown += new MouseEventHandler(this.radioButton_MouseDown);
+            this.RdBtnContingencyTrue.MouseDown += new MouseEventHandler(this.RdBtnContingency_MouseDown);
+            this.RdBtnContingencyFalse.MouseDown += new MouseEventHandler(this.RdBtnContingency_MouseDown);
             this.TMSI_Update_model.Click += new System.EventHandler(this.TMSI_Update_model_Click);
             this.TMSI_help.Click += new System.EventHandler(this.TMSI_help_Click);
 

@@ -305,7 +305,7 @@ namespace GenericHid
 
         private int GetOperatMode()
         {
-            return radioButton2.Checked ? 1 : radioButton3.Checked ? 2 : radioButton4.Checked ? 3 : 0;
+            return Math.Max(0, Array.FindIndex(new[] { radioButton1, radioButton2, radioButton3, radioButton4 }, radio => radio.Checked));
         }
 
         //门廊灯参数 10 字节：工作模式 + 走廊灯 9 字节
@@ -418,43 +418,18 @@ namespace GenericHid
                 SerialPortBox.serialPortBox.WriteTimeShareDim(GetTimeShareDim());
         }
 
-        // 模式选择
-
-        private void radioButton1_MouseDown(object sender, MouseEventArgs e)
+        //工作模式，同 ReadBoxForm 的模式选择
+        private void radioButton_MouseDown(object sender, MouseEventArgs e)
         {
             if (SerialPortBox.serialPortBox != null)
-                SerialPortBox.serialPortBox.setOperatMode(0);
-        }
-
-        private void radioButton2_MouseDown(object sender, MouseEventArgs e)
-        {
-            if (SerialPortBox.serialPortBox != null)
-                SerialPortBox.serialPortBox.setOperatMode(1);
-        }
-
-        private void radioButton3_MouseDown(object sender, MouseEventArgs e)
-        {
-            if (SerialPortBox.serialPortBox != null)
-                SerialPortBox.serialPortBox.setOperatMode(2);
-        }
-
-        private void radioButton4_MouseDown(object sender, MouseEventArgs e)
-        {
-            if (SerialPortBox.serialPortBox != null)
-                SerialPortBox.serialPortBox.setOperatMode(3);
+                SerialPortBox.serialPortBox.setOperatMode(Array.IndexOf(new[] { radioButton1, radioButton2, radioButton3, radioButton4 }, sender));
         }
 
         //应急模块开关
-        private void RdBtnContingencyTrue_MouseDown(object sender, MouseEventArgs e)
+        private void RdBtnContingency_MouseDown(object sender, MouseEventArgs e)
         {
             if (SerialPortBox.serialPortBox != null)
-                SerialPortBox.serialPortBox.WriteContingencyModel(new byte[] { 1, Convert.ToByte(TBoxContingency.Text) });
-        }
-
-        private void RdBtnContingencyFalse_MouseDown(object sender, MouseEventArgs e)
-        {
-            if (SerialPortBox.serialPortBox != null)
-                SerialPortBox.serialPortBox.WriteContingencyModel(new byte[] { 0, Convert.ToByte(TBoxContingency.Text) });
+                SerialPortBox.serialPortBox.WriteContingencyModel(new byte[] { (byte)(sender == RdBtnContingencyTrue ? 1 : 0), Convert.ToByte(TBoxContingency.Text) });
         }
 
         //刷新机型列表

@@ -54,7 +54,7 @@ namespace GenericHid.Tests
             ControlUntil.insertPowerToXml(power, Ui.Catalogue);
             ControlUntil.powerCla.Data.Add(power);
             ControlUntil.insertPowerToXml(power, Ui.Catalogue);
-            Assert.Single(File.ReadAllLines(Ui.Catalogue).Where(l => l.Contains("<Name>LF-2</Name>")));
+            Assert.Single(File.ReadAllLines(Ui.Catalogue), l => l.Contains("<Name>LF-2</Name>"));
 
             home.TMSI_Update_model.PerformClick();
             Power read = Assert.Single(ControlUntil.powerCla.Data);

@@ -122,14 +122,19 @@ namespace GenericHid
             comboBox2.SelectedIndex = index;
         }
 
+        //串口未打开时提示
+        private static bool IsPortOpen()
+        {
+            if (SerialPortBox.serialPortBox == null)
+                MessageBox.Show("请先打开串口！", "错误提示");
+            return SerialPortBox.serialPortBox != null;
+        }
+
         //读电源
         private void ReadPower_label1_Click(object sender, EventArgs e)
         {
-            if (SerialPortBox.serialPortBox == null)
-            {
-                MessageBox.Show("请先打开串口！", "错误提示");
+            if (!IsPortOpen())
                 return;
-            }
             ReadPowerForm readPowerForm = new ReadPowerForm(SerialPortBox.serialPortBox, isEnglish);
             readPowerForm.InsertAction = InsertPower;
             readPowerForm.TimeSettingAction = TimeSetting;
@@ -140,11 +145,8 @@ namespace GenericHid
         //读设定盒
         private void ReadBox_label_Click(object sender, EventArgs e)
         {
-            if (SerialPortBox.serialPortBox == null)
-            {
-                MessageBox.Show("请先打开串口！", "错误提示");
+            if (!IsPortOpen())
                 return;
-            }
             ReadBoxForm readBoxForm = new ReadBoxForm(SerialPortBox.serialPortBox, isEnglish);
             readBoxForm.VoltageInputRange = VoltageInputRange;
             readBoxForm.TimeSettingAction = TimeSetting;
@@ -348,11 +350,8 @@ namespace GenericHid
         //写设定盒：先写机型，再写参数
         private void WriteBox_label_Click(object sender, EventArgs e)
         {
-            if (SerialPortBox.serialPortBox == null)
-            {
-                MessageBox.Show("请先打开串口！", "错误提示");
+            if (!IsPortOpen())
                 return;
-            }
             try
             {
                 int Lo_Set = Convert.ToInt32(Lo_textBox.Text);
@@ -373,11 +372,8 @@ namespace GenericHid
         //写电源
         private void WritePower_label1_Click(object sender, EventArgs e)
         {
-            if (SerialPortBox.serialPortBox == null)
-            {
-                MessageBox.Show("请先打开串口！", "错误提示");
+            if (!IsPortOpen())
                 return;
-            }
             try
             {
                 int Lo_Set = Convert.ToInt32(Lo_textBox.Text);

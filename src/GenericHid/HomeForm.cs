@@ -168,6 +168,11 @@ namespace GenericHid
             turnOff = (int)Math.Round(off * 10);
         }
 
+        //定时灯页的 7 段时间和亮度，工作模式 0..3 的单选
+        private TextBox[] TimerSegs => new[] { TimerSeg1, TimerSeg2, TimerSeg3, TimerSeg4, TimerSeg5, TimerSeg6, TimerSeg7 };
+        private TextBox[] LevelSegs => new[] { LevelSeg1, LevelSeg2, LevelSeg3, LevelSeg4, LevelSeg5, LevelSeg6, LevelSeg7 };
+        private RadioButton[] ModeRadios => new[] { radioButton1, radioButton2, radioButton3, radioButton4 };
+
         /// <summary>
         /// 定时灯参数：保存 30 字节并显示到定时灯页，布局同 TimerSettingUI
         /// </summary>
@@ -175,26 +180,22 @@ namespace GenericHid
         {
             Array.Copy(dataArray, TimerPmwArray, TimerPmwArray.Length);
             checkBox1.Checked = ((dataArray[0] << 8) | dataArray[1]) == 1;
-            TextBox[] timers = { TimerSeg1, TimerSeg2, TimerSeg3, TimerSeg4, TimerSeg5, TimerSeg6, TimerSeg7 };
-            TextBox[] levels = { LevelSeg1, LevelSeg2, LevelSeg3, LevelSeg4, LevelSeg5, LevelSeg6, LevelSeg7 };
             for (int i = 0; i < 7; i++)
             {
-                timers[i].Text = ((dataArray[2 + i * 4] << 8) | dataArray[3 + i * 4]).ToString();
-                levels[i].Text = ((dataArray[4 + i * 4] << 8) | dataArray[5 + i * 4]).ToString();
+                TimerSegs[i].Text = ((dataArray[2 + i * 4] << 8) | dataArray[3 + i * 4]).ToString();
+                LevelSegs[i].Text = ((dataArray[4 + i * 4] << 8) | dataArray[5 + i * 4]).ToString();
             }
         }
 
         //定时灯页写回 TimerPmwArray
         private void UpdateTimerPmwArray()
         {
-            TextBox[] timers = { TimerSeg1, TimerSeg2, TimerSeg3, TimerSeg4, TimerSeg5, TimerSeg6, TimerSeg7 };
-            TextBox[] levels = { LevelSeg1, LevelSeg2, LevelSeg3, LevelSeg4, LevelSeg5, LevelSeg6, LevelSeg7 };
             TimerPmwArray[0] = 0;
             TimerPmwArray[1] = (byte)(checkBox1.Checked ? 1 : 0);
             for (int i = 0; i < 7; i++)
             {
-                int time = Convert.ToInt32(timers[i].Text);
-                int level = Convert.ToInt32(levels[i].Text);
+                int time = Convert.ToInt32(TimerSegs[i].Text);
+                int level = Convert.ToInt32(LevelSegs[i].Text);
                 TimerPmwArray[2 + i * 4] = (byte)(time >> 8);
                 TimerPmwArray[3 + i * 4] = (byte)time;
                 TimerPmwArray[4 + i * 4] = (byte)(level >> 8);
@@ -307,7 +308,7 @@ namespace GenericHid
 
         private int GetOperatMode()
         {
-            return Math.Max(0, Array.FindIndex(new[] { radioButton1, radioButton2, radioButton3, radioButton4 }, radio => radio.Checked));
+            return Math.Max(0, Array.FindIndex(ModeRadios, radio => radio.Checked));
         }
 
         //门廊灯参数 10 字节：工作模式 + 走廊灯 9 字节
@@ -418,7 +419,7 @@ namespace GenericHid
         private void radioButton_MouseDown(object sender, MouseEventArgs e)
         {
             if (SerialPortBox.serialPortBox != null)
-                SerialPortBox.serialPortBox.setOperatMode(Array.IndexOf(new[] { radioButton1, radioButton2, radioButton3, radioButton4 }, sender));
+                SerialPortBox.serialPortBox.setOperatMode(Array.IndexOf(ModeRadios, sender));
         }
 
         //应急模块开关

@@ -226,16 +226,16 @@ namespace GenericHid
             this.LevelSeg5 = segs[11]; this.LevelSeg6 = segs[12]; this.LevelSeg7 = segs[13];
             // 三个开关电压值，单位 0.1 V
             this.label68 = new Label { Location = new Point(15, 25), Size = new Size(570, 20) };
-            this.label70 = new Label { Location = new Point(15, 60), Size = new Size(180, 20) };
+            this.label72 = new Label { Location = new Point(15, 60), Size = new Size(180, 20) };
             this.numericUpDown7 = new NumericUpDown { Location = new Point(200, 57), Size = new Size(90, 24), DecimalPlaces = 1, Maximum = 6553.5m };
             this.label41 = new Label { Location = new Point(295, 60), AutoSize = true, Text = "V" };
             this.label71 = new Label { Location = new Point(15, 95), Size = new Size(180, 20) };
             this.numericUpDown8 = new NumericUpDown { Location = new Point(200, 92), Size = new Size(90, 24), DecimalPlaces = 1, Maximum = 6553.5m };
             this.label42 = new Label { Location = new Point(295, 95), AutoSize = true, Text = "V" };
-            this.label72 = new Label { Location = new Point(15, 130), Size = new Size(180, 20) };
+            this.label70 = new Label { Location = new Point(15, 130), Size = new Size(180, 20) };
             this.numericUpDown9 = new NumericUpDown { Location = new Point(200, 127), Size = new Size(90, 24), DecimalPlaces = 1, Maximum = 6553.5m };
             this.label67 = new Label { Location = new Point(295, 130), AutoSize = true, Text = "V" };
-            this.groupBox17 = NewGroup(10, 155, 600, 165, this.label68, this.label70, this.numericUpDown7, this.label41, this.label71, this.numericUpDown8, this.label42, this.label72, this.numericUpDown9, this.label67);
+            this.groupBox17 = NewGroup(10, 155, 600, 165, this.label68, this.label72, this.numericUpDown7, this.label41, this.label71, this.numericUpDown8, this.label42, this.label70, this.numericUpDown9, this.label67);
             this.tabPage8 = NewPage(this.groupBox18, this.groupBox17);
 
             this.tabControl1 = new TabControl { Dock = DockStyle.Fill };

@@ -357,11 +357,15 @@ namespace GenericHid {
         /// <summary>
         /// Order matters: texts and combo lists are built first, then the model and current limits
         /// are read, then the curves. Read_Current_Curve can run twice, because ReadLo_Parameter
-        /// also calls it when both Lo_Max and Lo_Set are positive.
+        /// also calls it when both Lo_Max and Lo_Set are positive. When the limits can't be read,
+        /// the form closes instead, as ReadPowerForm does.
         /// </summary>
         private void ReadBoxForm_Load(object sender, EventArgs e) {
             SetLanguage();
-            ReadLo_Parameter();
+            if (!ReadLo_Parameter()) {
+                this.Close();
+                return;
+            }
             Read_Current_Curve();
             Read_OLC_Curve();
             ReadPorchLight();
@@ -543,10 +547,11 @@ namespace GenericHid {
         }
 
         /// <summary>
-        /// Reads the model name from block 1 and the current and voltage limits from block 6. Any
-        /// exception shows a message box and leaves the controls that were not yet set unchanged.
+        /// Reads the model name from block 1 and the current and voltage limits from block 6, and
+        /// returns whether it read them. Any exception shows a message box, leaves the controls
+        /// that were not yet set unchanged and returns false.
         /// </summary>
-        public void ReadLo_Parameter() {
+        public bool ReadLo_Parameter() {
             byte[] Lo_Parameter = new byte[32];
             try {
                 // A null read makes GetString throw, which ends up in the catch below.
@@ -562,7 +567,7 @@ namespace GenericHid {
                 // By this point the model name and readPower are already updated, while the
                 // numeric fields keep their previous values.
                 if (Lo_Parameter == null) {
-                    return;
+                    return false;
                 }
 
                 // Block 6 is a series of 2-byte pairs: 0-1 power, 2-3 maximum voltage, 4-5 minimum
@@ -624,7 +629,9 @@ namespace GenericHid {
 
             } catch (Exception e) {
                 MessageBox.Show("Error:" + e.Message, "Error");
+                return false;
             }
+            return true;
         }
 
     }

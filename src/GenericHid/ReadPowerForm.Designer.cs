@@ -316,18 +316,18 @@ namespace GenericHid
             this.LevelSeg7 = NewBox(530, 95, 55);
             this.groupBox18.Controls.AddRange(new Control[] { this.TimerSeg1, this.TimerSeg2, this.TimerSeg3, this.TimerSeg4, this.TimerSeg5, this.TimerSeg6, this.TimerSeg7,
                 this.LevelSeg1, this.LevelSeg2, this.LevelSeg3, this.LevelSeg4, this.LevelSeg5, this.LevelSeg6, this.LevelSeg7 });
-            // 参数字节 26-31 的三个值（0.1 为单位）：ReadLo_Parameter 依次读作降额终点、关断、降额起点温度
+            // 参数字节 26-31 的三个开关电压值（0.1 V 为单位）：开启值、最大值、关断值
             this.label68 = new Label { Location = new Point(10, 22), Size = new Size(845, 40) };
-            this.label22 = NewLabel(10, 73, 200);
+            this.label25 = NewLabel(10, 73, 200);
             this.numericUpDown8 = new NumericUpDown { Location = new Point(215, 70), Size = new Size(90, 24), DecimalPlaces = 1, Maximum = 6553.5M };
-            this.label21 = NewUnit(310, 73, "°C");
-            this.label25 = NewLabel(10, 108, 200);
+            this.label21 = NewUnit(310, 73, "V");
+            this.label41 = NewLabel(10, 108, 200);
             this.numericUpDown9 = new NumericUpDown { Location = new Point(215, 105), Size = new Size(90, 24), DecimalPlaces = 1, Maximum = 6553.5M };
-            this.label42 = NewUnit(310, 108, "°C");
-            this.label41 = NewLabel(10, 143, 200);
+            this.label42 = NewUnit(310, 108, "V");
+            this.label22 = NewLabel(10, 143, 200);
             this.numericUpDown7 = new NumericUpDown { Location = new Point(215, 140), Size = new Size(90, 24), DecimalPlaces = 1, Maximum = 6553.5M };
-            this.label67 = NewUnit(310, 143, "°C");
-            this.groupBox17 = NewGroup(10, 150, 865, 180, this.label68, this.label22, this.numericUpDown8, this.label21, this.label25, this.numericUpDown9, this.label42, this.label41, this.numericUpDown7, this.label67);
+            this.label67 = NewUnit(310, 143, "V");
+            this.groupBox17 = NewGroup(10, 150, 865, 180, this.label68, this.label25, this.numericUpDown8, this.label21, this.label41, this.numericUpDown9, this.label42, this.label22, this.numericUpDown7, this.label67);
             this.tabPage8 = NewPage(this.groupBox18, this.groupBox17);
 
             this.tabControl1 = new TabControl { Dock = DockStyle.Fill };

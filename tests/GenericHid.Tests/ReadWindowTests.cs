@@ -82,13 +82,19 @@ namespace GenericHid.Tests
         }
 
         [Fact]
-        public void WithNoReplyTheDriverWindowSaysSoAndCloses()
+        public void WithNoReplyEachReadWindowSaysSoAndCloses()
         {
             HomeForm home = Ui.Start();
             new SerialPortBox("no-device", ControlUntil.BaudRate);
             Ui.Modal<ReadPowerForm>(() => Ui.Click(home.ReadPower_label1));
             Assert.False(Ui.ClosedByTest);
             Assert.Equal(new[] { "机型读取失败！" }, Ui.Messages);
+
+            Ui.Messages.Clear();
+            Ui.Modal<ReadBoxForm>(() => Ui.Click(home.ReadBox_label));
+            Assert.False(Ui.ClosedByTest);
+            Assert.StartsWith("Error:Array cannot be null", Assert.Single(Ui.Messages));
+            Assert.False(home.IsDisposed);
         }
 
         [Fact]

@@ -327,9 +327,9 @@ namespace GenericHid
             else
             {
                 byte[] buffer1 = SerialPortBox.serialPortBox.ReadOperatMode(1);
-                // Byte 11 of the reply holds the mode. Invoke marshals the update onto the UI
-                // thread, because this runs on a background thread.
-                if (buffer1 == null || buffer1.Length < 11)
+                // Byte 11 of the reply holds the mode, so the reply needs at least 12 bytes. Invoke
+                // marshals the update onto the UI thread, because this runs on a background thread.
+                if (buffer1 == null || buffer1.Length < 12)
                 {
                     return;
                 }
@@ -349,7 +349,7 @@ namespace GenericHid
                 byte[] buffer2 = SerialPortBox.serialPortBox.ReadPorchLightConfig();
                 byte[] PorchLight = new byte[9];
 
-                if (buffer2 == null || buffer2.Length < 19)
+                if (buffer2 == null || buffer2.Length < 20)
                 {
                     return;
                 }

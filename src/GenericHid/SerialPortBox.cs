@@ -258,11 +258,11 @@ namespace GenericHid
         }
 
         /// <summary>
-        /// Integer division: the result is the quotient of a / 256.
+        /// The byte's value as decimal text, as the forms' two-byte DataToShow gives H*256+L.
         /// </summary>
         public static string DataToShow(Byte a)
         {
-            string b = ((a) / 256).ToString();
+            string b = (a).ToString();
             return b;
         }
 
@@ -707,9 +707,8 @@ namespace GenericHid
 
             Console.WriteLine("发送数据长度：" + Power_Command.Length.ToString());
             System.Threading.Thread.Sleep(50);
-            // The reply is read so that it is drained from the port, but the method always returns
-            // ispower (true), whatever the reply was.
-            bool ischeck = ReciveResponseDate();
+            // The result says whether the box accepted the frame.
+            ispower = ReciveResponseDate();
             
             Console.Write("\n");
             return ispower;
@@ -1599,10 +1598,11 @@ namespace GenericHid
                 }
             }
 
-            // If the exception path left ua false, the partly filled revData_t is still returned.
+            // If the exception path left ua false, the partly filled revData_t is not a frame, so
+            // null is returned as for the other failures.
             Console.WriteLine("ReceiveFinishZ：" + ControlUntil.byteToString(revData_t, revData_t.Length));
             SetTimer(timer);
-            return revData_t;
+            return ua ? revData_t : null;
         }
 
        

@@ -66,16 +66,20 @@ namespace GenericHid
         /// </summary>
         public override byte[] Receive()
         {
-       
-            int bufferLen = serialData.Count;
-            if (bufferLen > 0)
+            // The copy and the clear hold the list's lock, so no byte the event adds between them
+            // is lost.
+            lock (serialData)
             {
-                byte[] responseHeader = new byte[bufferLen];
-                responseHeader = serialData.ToArray();
-                Console.WriteLine("Receive:" + ControlUntil.byteToString(responseHeader, responseHeader.Length));
-                // Clearing here means each received chunk is handed out only once.
-                serialData.Clear();
-                return responseHeader;
+                int bufferLen = serialData.Count;
+                if (bufferLen > 0)
+                {
+                    byte[] responseHeader = new byte[bufferLen];
+                    responseHeader = serialData.ToArray();
+                    Console.WriteLine("Receive:" + ControlUntil.byteToString(responseHeader, responseHeader.Length));
+                    // Clearing here means each received chunk is handed out only once.
+                    serialData.Clear();
+                    return responseHeader;
+                }
             }
             return null;
         }
@@ -83,10 +87,13 @@ namespace GenericHid
         {
             // Stale bytes from an earlier exchange are dropped so the next Receive holds only the
             // reply to this frame.
-            if (serialData.Count > 0)
+            lock (serialData)
             {
-                serialData.Clear();
-                Console.WriteLine( "缓存区清空！");
+                if (serialData.Count > 0)
+                {
+                    serialData.Clear();
+                    Console.WriteLine( "缓存区清空！");
+                }
             }
             try
             {
@@ -100,7 +107,7 @@ namespace GenericHid
         }
         /// <summary>
         /// This runs on a thread-pool thread, while Receive and Send touch the same list from the
-        /// caller's thread.
+        /// caller's thread, so each of them locks it.
         /// </summary>
         private void Sp1_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
@@ -109,9 +116,10 @@ namespace GenericHid
                 // BytesToRead is read once, so bytes that arrive during the Read are picked up by
                 // a later event.
                 byte[] ReDatas = new byte[sp1.BytesToRead];
-                int x = ReDatas.Length;
-                sp1.Read(ReDatas, 0, ReDatas.Length);//读取数据
-                serialData.AddRange(ReDatas);
+                // Read may return fewer bytes than BytesToRead gave; only those x bytes are kept.
+                int x = sp1.Read(ReDatas, 0, ReDatas.Length);//读取数据
+                lock (serialData)
+                    serialData.AddRange(ReDatas.Take(x));
             }
             else
             {

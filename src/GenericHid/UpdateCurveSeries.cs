@@ -79,13 +79,16 @@ namespace GenericHid
                     decimal CurrentMA = Math.Round((decimal)(Power * 1000) / i, 3);
                     Series5.Points.AddXY(i, CurrentMA);
                 }
-                // If Volt_Min is above MaxAMaxLo, Series2 stays empty and Last() throws
-                // InvalidOperationException.
-                DataPoint Model = Series2.Points.Last();
-                double CurrentMaxValue = Model.YValues.Last();
-                // Closing the hyperbola at the top of the right edge joins the two curves on the
-                // chart.
-                Series5.Points.AddXY(Lo_Max, CurrentMaxValue );
+                // If Volt_Min is above MaxAMaxLo, Series2 stays empty: there is no right edge to
+                // join, so the hyperbola is left open.
+                if (Series2.Points.Count > 0)
+                {
+                    DataPoint Model = Series2.Points.Last();
+                    double CurrentMaxValue = Model.YValues.Last();
+                    // Closing the hyperbola at the top of the right edge joins the two curves on
+                    // the chart.
+                    Series5.Points.AddXY(Lo_Max, CurrentMaxValue );
+                }
           
 
 

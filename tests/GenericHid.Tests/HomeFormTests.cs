@@ -84,6 +84,12 @@ namespace GenericHid.Tests
             Assert.Equal(new[] { "设定盒写入成功！" }, Ui.Messages);
             // VoltageInputRange hands the box's switch values back in tenths.
             Assert.Equal(new[] { 12, 90, 8 }, new[] { "turnOn", "turnMax", "turnOff" }.Select(n => Ui.Get<int>(home, n)));
+
+            // A box that takes the model but refuses the parameter frame is reported as a failure.
+            ProtocolTests.Line(ProtocolTests.Frame(0x80, 0x00), ProtocolTests.Frame(0x83));
+            Ui.Messages.Clear();
+            Ui.Modal<Form>(() => Ui.Click(home.WriteBox_label));
+            Assert.Equal(new[] { "设定盒写入失败！" }, Ui.Messages);
         }
 
         [Fact]

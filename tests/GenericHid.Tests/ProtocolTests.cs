@@ -46,7 +46,7 @@ namespace GenericHid.Tests
         }
 
         /// <summary>A line that hands out the given chunks, one per Receive.</summary>
-        class ChunkPort : SerialPortElect
+        internal class ChunkPort : SerialPortElect
         {
             readonly Queue<byte[]> chunks;
             public ChunkPort(params byte[][] chunks) : base("chunks", ControlUntil.BaudRate) { this.chunks = new Queue<byte[]>(chunks); }
@@ -54,7 +54,7 @@ namespace GenericHid.Tests
             public override byte[] Receive() { return chunks.Count > 0 ? chunks.Dequeue() : null; }
         }
 
-        static byte[] Frame(byte status, params byte[] data)
+        internal static byte[] Frame(byte status, params byte[] data)
         {
             byte[] frame = new byte[data.Length + 12];
             frame[1] = 0x06; frame[7] = status; frame[9] = (byte)data.Length;
@@ -62,7 +62,7 @@ namespace GenericHid.Tests
             return frame;
         }
 
-        static SerialPortBox Line(params byte[][] chunks)
+        internal static SerialPortBox Line(params byte[][] chunks)
         {
             SerialPortBox box = new SerialPortBox("chunks", ControlUntil.BaudRate);
             box.SerialPort = new ChunkPort(chunks);

@@ -2,6 +2,7 @@ using FenleNex;
 using GenericHid.Util;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -117,6 +118,14 @@ namespace GenericHid.Tests
             Assert.Equal("20", slowIn.Text);
             Assert.Equal("90", Ui.Get<TextBox>(form, "TxtInductionTime").Text);
             Assert.True(mode.Checked);
+
+            // Replies too short for what the two refresh threads take from them change nothing and
+            // throw nothing, which on those threads would end the program.
+            ProtocolTests.Line(ProtocolTests.Frame(0x83).Take(11).ToArray(), ProtocolTests.Frame(0x80, new byte[7]));
+            foreach (string thread in new[] { "ReadModelThread", "UpdatePorchLightThread" })
+                typeof(ReadBoxForm).GetMethod(thread, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+            Assert.True(mode.Checked);
+            Assert.Equal("20", slowIn.Text);
 
             TextBox induction = Ui.Get<TextBox>(form, "TxtInductionTime");
             Ui.Enter(induction, "3725");

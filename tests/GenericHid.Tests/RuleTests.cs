@@ -76,7 +76,7 @@ namespace GenericHid.Tests
         }
 
         [Fact]
-        public void CurrentCurveMarksTheThreeSetCurrentRegionsAndRefusesATooHighMinimumVoltage()
+        public void CurrentCurveMarksTheThreeSetCurrentRegionsAndDrawsWithATooHighMinimumVoltage()
         {
             HomeForm home = Ui.Start();
             UpdateCurveSeries curve = new UpdateCurveSeries();
@@ -90,16 +90,22 @@ namespace GenericHid.Tests
                 Assert.Equal(setLine[i], home.chart1.Series[6].Points.Count);
                 Assert.Equal(i == 1, home.chart1.Series[9].Points.Count > 0);
             }
-            Assert.Throws<InvalidOperationException>(() => curve.UpdateLoCurve(60, 54, 45, 1500, 350, 1000, 0));
+            // With the minimum voltage above the curve's end the right edge stays empty and the rest is drawn.
+            home.chart1.Series.Clear();
+            curve.UpdateLoCurve(60, 54, 45, 1500, 350, 1000, 0);
+            Assert.Empty(home.chart1.Series[1].Points);
+            Assert.Equal(10, home.chart1.Series.Count);
         }
 
         [Fact]
-        public void ALanguageFileWithARepeatedKeyIsRefused()
+        public void ALanguageFileSkipsCommentsAndRefusesARepeatedKey()
         {
             string file = Path.Combine(Ui.Dir, "Languages", "Repeated.xml");
-            File.WriteAllText(file, "<Language><A>1</A><A>2</A></Language>");
+            File.WriteAllText(file, "<Language><!-- a --><!-- b --><A>1</A></Language>");
             try
             {
+                Assert.Equal(new[] { "A" }, new Language("Repeated").DicLanguage.Keys);
+                File.WriteAllText(file, "<Language><A>1</A><A>2</A></Language>");
                 Assert.Throws<ArgumentException>(() => new Language("Repeated"));
             }
             finally

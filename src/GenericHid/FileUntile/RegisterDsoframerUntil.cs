@@ -24,8 +24,8 @@ namespace GenericHid.FileUntile
             string classKey =String.Format("CLSID\\{{{0}}}", CLSID);
             // Only the existence of the key is checked, not whether the server file it points to
             // still exists.
-            RegistryKey regkey = Registry.ClassesRoot.OpenSubKey(classKey);
-            if (regkey != null) return true; else return false;
+            using (RegistryKey regkey = Registry.ClassesRoot.OpenSubKey(classKey))
+                if (regkey != null) return true; else return false;
         }
 
         /// <summary>
@@ -59,6 +59,7 @@ namespace GenericHid.FileUntile
             // Blocks the caller until the script exits, so the component is registered before
             // later code uses it.
             p.WaitForExit();//阻塞等到p这个进程退出
+            p.Dispose();
         }
     }
 }

@@ -44,14 +44,13 @@ namespace GenericHid.Languages
                 xmlDoc.Load(xmlAbsPath);
                 XmlElement xmlEle = xmlDoc.DocumentElement; //获得该XML文件的根节点
                 //遍历根节点下的所有子节点
-                XmlNodeList xmlNodesList = xmlEle.ChildNodes;
-                // ChildNodes includes comments and text nodes as well as elements, so an XML
-                // comment under the root becomes an entry keyed "#comment".
+                // Only the child elements are read, so comments and text under the root are skipped.
+                XmlNodeList xmlNodesList = xmlEle.SelectNodes("*");
                 foreach (XmlNode node in xmlNodesList)  //遍历子节点
                 {
                     System.Console.WriteLine("---------"+ node.InnerText);
                     // Add throws on a repeated element name, so every key must appear once per
-                    // file; a second "#comment" also counts as a repeat.
+                    // file.
                     DicLanguage.Add(node.Name,node.InnerText);
                 }
 

@@ -1,6 +1,5 @@
 using GenericHid.Util;
 using System;
-using System.Collections.Generic;
 
 namespace GenericHid
 {
@@ -16,9 +15,7 @@ namespace GenericHid
         public SerialPortElect SerialPort = null; // 串口
 
         private byte[] myRcArray = new byte[32];
-        private byte[] StatusRcArray = new byte[4];
         private byte[] myByteRcArray = new byte[165];
-        private int count = 0;
         private int timer = 10;
 
         /// <summary>
@@ -262,8 +259,7 @@ namespace GenericHid
         /// </summary>
         public static string DataToShow(Byte a)
         {
-            string b = (a).ToString();
-            return b;
+            return a.ToString();
         }
 
         public void SetTimer(int timer)
@@ -309,9 +305,6 @@ namespace GenericHid
         /// <returns></returns>
         public bool Read_SettingBox_Status()
         {
-            int x = 0;
-            bool ischeck = true;
-         
             Byte[] Power_Command = new Byte[14];
             Console.WriteLine("读取设定盒型号(0200)离线:");
             Power_Command[0] = 0x00;
@@ -334,9 +327,7 @@ namespace GenericHid
             Power_Command[13] = (byte)((SerialPortBox.ToModbus(Power_Command, Power_Command.Length - 2)) & 0xff);
 
             SerialPort.Send(Power_Command);
-            ischeck = ReciveResponseDate();
-
-            return ischeck;
+            return ReciveResponseDate();
 
         }
 
@@ -346,11 +337,7 @@ namespace GenericHid
         /// </summary>
         public bool Read_Power_Status(byte status)
         {
-            bool ischeck = true;
-           
             Byte[] Power_Command = new Byte[14];
-            List<Byte> list = new List<Byte>();
-            count = 0;
             Console.WriteLine("读取机型(0202)在线:" + status.ToString());
             Power_Command[0] = 0x00;
             Power_Command[1] = 0x04;
@@ -371,9 +358,7 @@ namespace GenericHid
             SerialPort.Send(Power_Command);
             // The 50 ms pause gives the box time to start replying before polling begins.
             System.Threading.Thread.Sleep(50);
-            ischeck = ReciveResponseDate();
-
-            return ischeck;
+            return ReciveResponseDate();
 
         }
 
@@ -384,10 +369,8 @@ namespace GenericHid
         /// <returns></returns>
         public bool Write_Model_Status(string Power)
         {
-            int x = 0;
             int tmp = 0;
             int c = 11;
-            bool ischeck = true;
            
             int Length = Power.Length + 13;
             Byte[] Power_Command = new Byte[Length];
@@ -420,9 +403,7 @@ namespace GenericHid
 
             SerialPort.Send(Power_Command);
 
-            ischeck = ReciveResponseDate();
-
-            return ischeck;
+            return ReciveResponseDate();
 
         }
 
@@ -432,7 +413,6 @@ namespace GenericHid
         /// <returns></returns>
         public bool Read_ROM_Parameter_Online()
         {
-            int x = 0;
             bool ischeck = true;
             
             Byte[] Power_Command = new Byte[14];
@@ -477,7 +457,6 @@ namespace GenericHid
         /// <returns></returns>
         public bool Read_ROM_Parameter_Offline()
         {
-            int x = 0;
             bool ischeck = true;
            
             Byte[] Power_Command = new Byte[14];
@@ -533,9 +512,7 @@ namespace GenericHid
         public bool Write_Box_Status(int MAXH, int MAXL, string[] OLCSetting_Time, string[] dim, Byte[] Operating_Time, Byte[] PorchLightParam, Byte[] ContingencyModel, 
                                     int turnOff = 8, int turnOn = 10, int turnMax = 90)
         {
-            int x = 0;
             int PorchLightLength = 0;
-            bool ispower = true;
             if (PorchLightParam != null)
             {
                 PorchLightLength = PorchLightParam.Length;
@@ -568,16 +545,16 @@ namespace GenericHid
             Power_Command[14] = 0x00;
             // 16-bit values are sent high byte first. For example, Power = 1500 gives 0x05 then
             // 0xDC.
-            Power_Command[15] = Convert.ToByte((Convert.ToInt32(HomeForm.FrmMy.Power) >> 8) & 0xff);   // 设定功率值H 
-            Power_Command[16] = (byte)(HomeForm.FrmMy.Power);                                           // 设定功带值L 
-            Power_Command[17] = Convert.ToByte((Convert.ToInt32(HomeForm.FrmMy.Volt_Max) >> 8) & 0xff); // 最大电压H 
-            Power_Command[18] = (byte)(HomeForm.FrmMy.Volt_Max);                                        // 最大电压L 
-            Power_Command[19] = Convert.ToByte((Convert.ToInt32(HomeForm.FrmMy.Volt_Min) >> 8) & 0xff); // 最小电压H 
-            Power_Command[20] = (byte)(HomeForm.FrmMy.Volt_Min);                                        // 最小电压L     
-            Power_Command[21] = Convert.ToByte((Convert.ToInt32(HomeForm.FrmMy.Lo_Max) >> 8) & 0xff);    // 最大电流H     
-            Power_Command[22] = (byte)(Convert.ToInt32(HomeForm.FrmMy.Lo_Max));                         // 最大电流L 
-            Power_Command[23] = Convert.ToByte((Convert.ToInt32(HomeForm.FrmMy.Lo_Min) >> 8) & 0xff);    // 最小电流H 
-            Power_Command[24] = (byte)(Convert.ToInt32(HomeForm.FrmMy.Lo_Min));                         // 最小电流L 
+            Power_Command[15] = Convert.ToByte((HomeForm.FrmMy.Power >> 8) & 0xff);   // 设定功率值H 
+            Power_Command[16] = (byte)HomeForm.FrmMy.Power;                                           // 设定功带值L 
+            Power_Command[17] = Convert.ToByte((HomeForm.FrmMy.Volt_Max >> 8) & 0xff); // 最大电压H 
+            Power_Command[18] = (byte)HomeForm.FrmMy.Volt_Max;                                        // 最大电压L 
+            Power_Command[19] = Convert.ToByte((HomeForm.FrmMy.Volt_Min >> 8) & 0xff); // 最小电压H 
+            Power_Command[20] = (byte)HomeForm.FrmMy.Volt_Min;                                        // 最小电压L     
+            Power_Command[21] = Convert.ToByte((HomeForm.FrmMy.Lo_Max >> 8) & 0xff);    // 最大电流H     
+            Power_Command[22] = (byte)HomeForm.FrmMy.Lo_Max;                         // 最大电流L 
+            Power_Command[23] = Convert.ToByte((HomeForm.FrmMy.Lo_Min >> 8) & 0xff);    // 最小电流H 
+            Power_Command[24] = (byte)HomeForm.FrmMy.Lo_Min;                         // 最小电流L 
             Power_Command[25] = 0x00;   // 序列动作类型      低   高
             Power_Command[26] = 0x01;   //  0 0 : OFF↓OFF↓OFF
             Power_Command[27] = 0x00;   //  0 1 : SCENE↓OFF↓SCENE↓OFF
@@ -585,10 +562,10 @@ namespace GenericHid
             Power_Command[29] = 0x00;
             Power_Command[30] = 0x0A;
 
-            Power_Command[31] = Convert.ToByte((Convert.ToInt32(HomeForm.FrmMy.Power) >> 8) & 0xff);   // OLC设定功率值H            
-            Power_Command[32] = (byte)(HomeForm.FrmMy.Power);                                           // OLC设定功带值L              
-            Power_Command[33] = Convert.ToByte((Convert.ToInt32(HomeForm.FrmMy.Volt_Max) >> 8) & 0xff); // OLC电压H 
-            Power_Command[34] = (byte)(HomeForm.FrmMy.Volt_Max);                                        // OLC电压L 
+            Power_Command[31] = Convert.ToByte((HomeForm.FrmMy.Power >> 8) & 0xff);   // OLC设定功率值H            
+            Power_Command[32] = (byte)HomeForm.FrmMy.Power;                                           // OLC设定功带值L              
+            Power_Command[33] = Convert.ToByte((HomeForm.FrmMy.Volt_Max >> 8) & 0xff); // OLC电压H 
+            Power_Command[34] = (byte)HomeForm.FrmMy.Volt_Max;                                        // OLC电压L 
 
             Power_Command[35] = (byte)MAXH;// 最大感应的高位     // 时间最大值 90
             Power_Command[36] = (byte)MAXL;// 最大感应的低位
@@ -708,7 +685,7 @@ namespace GenericHid
             Console.WriteLine("发送数据长度：" + Power_Command.Length.ToString());
             System.Threading.Thread.Sleep(50);
             // The result says whether the box accepted the frame.
-            ispower = ReciveResponseDate();
+            bool ispower = ReciveResponseDate();
             
             Console.Write("\n");
             return ispower;
@@ -723,8 +700,6 @@ namespace GenericHid
         public bool Write_Power_Status(int MAXH, int MAXL, string[] OLCSetting_Time, string[] dim, Byte[] Operating_Time, Byte[] PorchLightParam, Byte[] ContingencyModel,
                                      Byte[] TimeShareDim, int turnOff = 8, int turnOn = 10, int turnMax = 90)
         {
-            int x = 0;
-            bool ispower = true;
             Console.WriteLine("写入参数(0300)在线:");
 
 
@@ -888,8 +863,7 @@ namespace GenericHid
 
             SerialPort.Send(Power_Command);
             System.Threading.Thread.Sleep(50);
-            ispower = ReciveResponseDate();
-            return ispower;
+            return ReciveResponseDate();
 
         }
 
@@ -899,9 +873,6 @@ namespace GenericHid
         /// <returns></returns>
         public Byte[] Read_Power_Status()
         {
-            int x = 0;
-            bool ischeck = true;
-            
             Byte[] Power_Command = new Byte[14];
 
 
@@ -923,10 +894,8 @@ namespace GenericHid
 
             SerialPort.Send(Power_Command);
 
-            x = 0;
             System.Threading.Thread.Sleep(50);
-            Byte[] dat = ReciveResponseDate_z();
-            return dat;
+            return ReciveResponseDate_z();
 
         }
         /// <summary>
@@ -935,9 +904,6 @@ namespace GenericHid
         /// <returns></returns>
         public bool Write_SettingBox_Parameter()
         {
-            int x = 0;
-            bool ischeck = true;
-            
             Byte[] Power_Command = new Byte[17];
 
             Console.WriteLine("写入校准参数(0502)在线:");
@@ -963,11 +929,8 @@ namespace GenericHid
 
             SerialPort.Send(Power_Command);
 
-            x = 0;
             System.Threading.Thread.Sleep(50);
-            ischeck = ReciveResponseDate();
-
-            return ischeck;
+            return ReciveResponseDate();
 
         }
 
@@ -998,9 +961,6 @@ namespace GenericHid
 
         public Byte[] ReadPorchLightConfig()
         {
-            int x = 0;
-            bool ischeck = true;
-
             Byte[] Power_Command = new Byte[22];
 
             Power_Command[0] = 0x00;
@@ -1028,10 +988,8 @@ namespace GenericHid
 
             SerialPort.Send(Power_Command);
 
-            x = 0;
             System.Threading.Thread.Sleep(50);
-            Byte[] dat = ReciveResponseDate_z();
-            return dat;
+            return ReciveResponseDate_z();
         }
 
         /// <summary>
@@ -1041,9 +999,6 @@ namespace GenericHid
         /// </summary>
         public void WritePorchLightConfig(int[] date)
         {
-            int x = 0;
-            bool ischeck = true;
-
             Byte[] Power_Command = new Byte[22];
             if (date.Length < 7)
             {
@@ -1074,7 +1029,6 @@ namespace GenericHid
 
             SerialPort.Send(Power_Command);
 
-            x = 0;
             System.Threading.Thread.Sleep(50);
             // The reply is read and discarded, so the caller gets no indication of success.
             ReciveResponseDate_z();
@@ -1101,9 +1055,6 @@ namespace GenericHid
             Power_Command[13] = (byte)((SerialPortBox.ToModbus(Power_Command, Power_Command.Length - 2)) & 0xff);
 
             SerialPort.Send(Power_Command);
-
-            int x = 0;
-            int y = 0;
 
             System.Threading.Thread.Sleep(50);
             ReciveResponseDate_z();
@@ -1138,11 +1089,9 @@ namespace GenericHid
             {
                 return null;
             }
-            int x = 0;
 
             System.Threading.Thread.Sleep(50);
-            Byte[] dat = ReciveResponseDate_z();
-            return dat;
+            return ReciveResponseDate_z();
         }
 
         /// <summary>
@@ -1168,11 +1117,9 @@ namespace GenericHid
             Power_Command[13] = (byte)(((SerialPortBox.ToModbus(Power_Command, Power_Command.Length - 2)) & 0xff00) >> 8);
             Power_Command[14] = (byte)((SerialPortBox.ToModbus(Power_Command, Power_Command.Length - 2)) & 0xff);
             SerialPort.Send(Power_Command);
-            int x = 0;
 
             System.Threading.Thread.Sleep(50);
-            Byte[] dat = ReciveResponseDate_z();
-            return dat;
+            return ReciveResponseDate_z();
         }
 
         /// <summary>
@@ -1200,11 +1147,9 @@ namespace GenericHid
             Power_Command[13] = (byte)(((SerialPortBox.ToModbus(Power_Command, Power_Command.Length - 2)) & 0xff00) >> 8);
             Power_Command[14] = (byte)((SerialPortBox.ToModbus(Power_Command, Power_Command.Length - 2)) & 0xff);
             SerialPort.Send(Power_Command);
-            int x = 0;
 
             System.Threading.Thread.Sleep(50);
-            Byte[] dat = ReciveResponseDate_z();
-            return dat;
+            return ReciveResponseDate_z();
         }
 
         /// <summary>
@@ -1232,8 +1177,7 @@ namespace GenericHid
             SerialPort.Send(Power_Command);
            
             System.Threading.Thread.Sleep(50);
-            Byte[] dat = ReciveResponseDate_z();
-            return dat;
+            return ReciveResponseDate_z();
         }
 
         /// <summary>
@@ -1265,8 +1209,7 @@ namespace GenericHid
             SerialPort.Send(Power_Command);
           
             System.Threading.Thread.Sleep(50);
-            Byte[] dat = ReciveResponseDate_z();
-            return dat;
+            return ReciveResponseDate_z();
         }
         /// <summary>
         /// 光照度调光方式：
@@ -1297,8 +1240,7 @@ namespace GenericHid
             SerialPort.Send(Power_Command);
            
             System.Threading.Thread.Sleep(50);
-            Byte[] dat = ReciveResponseDate_z();
-            return dat;
+            return ReciveResponseDate_z();
         }
 
         /// <summary>
@@ -1331,8 +1273,7 @@ namespace GenericHid
             SerialPort.Send(Power_Command);
            
             System.Threading.Thread.Sleep(50);
-            Byte[] dat = ReciveResponseDate_z();
-            return dat;
+            return ReciveResponseDate_z();
         }
 
         public Byte[] WriteTemperatureMethod(Byte[] datas, Byte isOnline = 0x01)
@@ -1359,8 +1300,7 @@ namespace GenericHid
            
             // This write waits 400 ms before polling, instead of the 50 ms used elsewhere.
             System.Threading.Thread.Sleep(400);
-            Byte[] dat = ReciveResponseDate_z();
-            return dat;
+            return ReciveResponseDate_z();
         }
 
         public Byte[] ReadTemperatureMethod(Byte isOnline = 0x01)
@@ -1385,8 +1325,7 @@ namespace GenericHid
             SerialPort.Send(Power_Command);
           
             System.Threading.Thread.Sleep(50);
-            Byte[] dat = ReciveResponseDate_z();
-            return dat;
+            return ReciveResponseDate_z();
         }
 
        
@@ -1397,7 +1336,7 @@ namespace GenericHid
         /// </summary>
         private bool ReciveResponseDate()
         {
-            bool ua = false;
+            bool isReceived = false;
             int tcount = 0;
             int dat_length = 0;
             int revicedCount = 0;
@@ -1415,7 +1354,7 @@ namespace GenericHid
                 if (tcount > 30)
                 {
                     Console.WriteLine("指令连续30次数据接收空！");
-                    return ua;
+                    return isReceived;
 
                 }
                 revData = SerialPort.Receive();
@@ -1446,8 +1385,8 @@ namespace GenericHid
             {
                 // If the first chunk is short, the rest of the frame is appended from later reads.
                 // There are up to 31 extra reads 10 ms apart. A chunk that overruns revData_t
-                // throws, and the catch below leaves ua false.
-                if (!(revData.Length == dat_length))
+                // throws, and the catch below leaves isReceived false.
+                if (revData.Length != dat_length)
                 {
                     Console.WriteLine("数据接收不完整，开始校准！");
                     int packCount = 0;
@@ -1474,33 +1413,33 @@ namespace GenericHid
                     if(revicedCount== dat_length)
                     {
                         // myByteRcArray holds 165 bytes, so a frame longer than that throws here
-                        // and is caught below, leaving ua false.
+                        // and is caught below, leaving isReceived false.
                         Array.Copy(revData_t, 0, myByteRcArray, 0, revData_t.Length);
-                        ua = true;
+                        isReceived = true;
                     }                    
 
                 }
                 else
                 {
                     Array.Copy(revData_t, 0, myByteRcArray, 0, revData_t.Length);
-                    ua = true;
+                    isReceived = true;
                 }
             }
             catch (Exception e)
             {
                 Console.WriteLine("数据格式错误，类型：" + e.Message);
             }
-            if (ua)
+            if (isReceived)
             {
                 if (myByteRcArray[7] == 0x83)
-                    ua = false;
+                    isReceived = false;
             }
             
             Console.WriteLine("ReceiveFinish：" + ControlUntil.byteToString(myByteRcArray, revData_t.Length));
             // Waits timer (10 ms) after every receive, which spaces back-to-back commands on the
             // line.
             SetTimer(timer);
-            return ua;
+            return isReceived;
         }
 
         /// <summary>
@@ -1509,7 +1448,7 @@ namespace GenericHid
         /// <returns></returns>
         private byte[] ReciveResponseDate_z()
         {
-            bool ua = false;
+            bool isReceived = false;
             int tcount = 0;
             int dat_length = 0;
             int revicedCount = 0;
@@ -1553,7 +1492,7 @@ namespace GenericHid
             Array.Copy(revData, 0, revData_t, 0, revicedCount);
             try
             {
-                if (!(revData.Length == dat_length))
+                if (revData.Length != dat_length)
                 {
                     Console.WriteLine("数据接收不完整，开始校准！");
                     int packCount = 0;
@@ -1576,21 +1515,21 @@ namespace GenericHid
                     if (revicedCount == dat_length)
                     {
                         
-                        ua = true;
+                        isReceived = true;
                     }
 
                 }
                 else
                 {
                    
-                    ua = true;
+                    isReceived = true;
                 }
             }
             catch (Exception e)
             {
                 Console.WriteLine("数据格式错误，类型：" + e.Message);
             }
-            if (ua)
+            if (isReceived)
             {
                 if (myByteRcArray[7] == 0x83)
                 {
@@ -1598,11 +1537,11 @@ namespace GenericHid
                 }
             }
 
-            // If the exception path left ua false, the partly filled revData_t is not a frame, so
-            // null is returned as for the other failures.
+            // If the exception path left isReceived false, the partly filled revData_t is not a
+            // frame, so null is returned as for the other failures.
             Console.WriteLine("ReceiveFinishZ：" + ControlUntil.byteToString(revData_t, revData_t.Length));
             SetTimer(timer);
-            return ua ? revData_t : null;
+            return isReceived ? revData_t : null;
         }
 
        

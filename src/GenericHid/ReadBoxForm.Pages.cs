@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Threading;
-using System.IO.Ports;
-using System.Resources;
 using System.Windows.Forms.DataVisualization.Charting;
-using System.Timers;
 
 
 namespace GenericHid
@@ -21,12 +18,10 @@ namespace GenericHid
         {
             byte[] buffer = new byte[50];
 
-            byte[] ModInfo = new byte[9];
-            byte[] Emg_Daliaddress = new byte[2];
+            byte[] Corridor = new byte[9];
+            byte[] contingency = new byte[2];
 
             byte[] TimeShareDim = new byte[38];
-
-            String strModelId = ReadModel_comboBox.Text;
 
             try
             {
@@ -40,15 +35,15 @@ namespace GenericHid
                 //走廊参数
                 if (readPower.ISSupportCorridor == 1)
                 {
-                    Array.Copy(buffer, 1, ModInfo, 0, ModInfo.Length);
-                    ShowPorchLight(ModInfo);                 
+                    Array.Copy(buffer, 1, Corridor, 0, Corridor.Length);
+                    ShowPorchLight(Corridor);                 
                 }
 
                 //应急模块
                 if (readPower.ISSupportEmg == 1)
                 {
-                    Array.Copy(buffer, 10, Emg_Daliaddress, 0, Emg_Daliaddress.Length);
-                    ShowContingency(Emg_Daliaddress);
+                    Array.Copy(buffer, 10, contingency, 0, contingency.Length);
+                    ShowContingency(contingency);
 
                 }
 
@@ -94,11 +89,9 @@ namespace GenericHid
                     // Byte 11 selects the curve: 0 is logarithmic and 1 is linear. Any other value
                     // leaves both buttons unchecked.
                     byte nLogEn = bufferCurveModel[11];
-                    int iLogEn;
-                    iLogEn = (int)nLogEn;
 
-                    logRadioButton.Checked = (iLogEn == 0 ? true : false);
-                    linerRadioButton.Checked = (iLogEn == 1 ? true : false);
+                    logRadioButton.Checked = nLogEn == 0;
+                    linerRadioButton.Checked = nLogEn == 1;
                 }
 
                 
@@ -115,42 +108,42 @@ namespace GenericHid
                             // External block is bytes 11..18: mode index, derate level, then
                             // big-endian start, stop and shutdown values. The internal block at
                             // 19..26 has the same layout.
-                            int MinPowerMode = bufferTemp[11];
+                            int tpMode = bufferTemp[11];
                             // SelectedIndex or a TrackBar Value outside its range throws
                             // ArgumentOutOfRangeException. That jumps to the catch and leaves the
                             // later fields unset.
-                            comboBoxExtTpMode.SelectedIndex = MinPowerMode;
+                            comboBoxExtTpMode.SelectedIndex = tpMode;
 
-                            int MinPowerVale = bufferTemp[12];
+                            int tpLevel = bufferTemp[12];
 
-                            trackBarExtTpDerateLevel.Value = MinPowerVale; textBoxExtTpDerateLevel.Text = MinPowerVale.ToString();
-                            int PowerStart = (bufferTemp[13] << 8) | bufferTemp[14];
-                            int PowerEnd = (bufferTemp[15] << 8) | bufferTemp[16];
-                            int PowerEnd2 = (bufferTemp[17] << 8) | bufferTemp[18];
+                            trackBarExtTpDerateLevel.Value = tpLevel; textBoxExtTpDerateLevel.Text = tpLevel.ToString();
+                            int tpDerateStart = (bufferTemp[13] << 8) | bufferTemp[14];
+                            int tpDerateEnd = (bufferTemp[15] << 8) | bufferTemp[16];
+                            int tpShutDown = (bufferTemp[17] << 8) | bufferTemp[18];
 
                             // These values are NTC resistances, so each label shows the converted
                             // temperature. The internal block below shows no temperature label.
-                            trackBarExtTpDerateStart.Value = PowerStart; textBoxExtTpDerateStart.Text = PowerStart.ToString(); labelExtTpDerateStartTemp.Text = "(≈" + calcNtcTempByRes(trackBarExtTpDerateStart.Value).ToString() + "°C)";
-                            trackBarExtTpDerateStop.Value = PowerEnd; textBoxExtTpDerateStop.Text = PowerEnd.ToString(); labelExtTpDerateStopTemp.Text = "(≈" + calcNtcTempByRes(trackBarExtTpDerateStop.Value).ToString() + "°C)";
-                            trackBarExtTpShutdown.Value = PowerEnd2; textBoxExtTpShutdown.Text = PowerEnd2.ToString(); labelExtTpShutdownTemp.Text = "(≈" + calcNtcTempByRes(trackBarExtTpShutdown.Value).ToString() + "°C)";
+                            trackBarExtTpDerateStart.Value = tpDerateStart; textBoxExtTpDerateStart.Text = tpDerateStart.ToString(); labelExtTpDerateStartTemp.Text = "(≈" + calcNtcTempByRes(trackBarExtTpDerateStart.Value).ToString() + "°C)";
+                            trackBarExtTpDerateStop.Value = tpDerateEnd; textBoxExtTpDerateStop.Text = tpDerateEnd.ToString(); labelExtTpDerateStopTemp.Text = "(≈" + calcNtcTempByRes(trackBarExtTpDerateStop.Value).ToString() + "°C)";
+                            trackBarExtTpShutdown.Value = tpShutDown; textBoxExtTpShutdown.Text = tpShutDown.ToString(); labelExtTpShutdownTemp.Text = "(≈" + calcNtcTempByRes(trackBarExtTpShutdown.Value).ToString() + "°C)";
                         }
 
 
                         if (readPower.ISSupportInsideOverTemp == 1)
                         {
-                            int MinPowerMode = bufferTemp[19];
-                            comboBoxIntTpMode.SelectedIndex = MinPowerMode;
+                            int tpMode = bufferTemp[19];
+                            comboBoxIntTpMode.SelectedIndex = tpMode;
 
-                            int MinPowerVale = bufferTemp[20];
+                            int tpLevel = bufferTemp[20];
 
-                            trackBarIntTpDerateLevel.Value = MinPowerVale; textBoxIntTpDerateLevel.Text = MinPowerVale.ToString();
-                            int PowerStart = (bufferTemp[21] << 8) | bufferTemp[22];
-                            int PowerEnd = (bufferTemp[23] << 8) | bufferTemp[24];
-                            int PowerEnd2 = (bufferTemp[25] << 8) | bufferTemp[26];
+                            trackBarIntTpDerateLevel.Value = tpLevel; textBoxIntTpDerateLevel.Text = tpLevel.ToString();
+                            int tpDerateStart = (bufferTemp[21] << 8) | bufferTemp[22];
+                            int tpDerateEnd = (bufferTemp[23] << 8) | bufferTemp[24];
+                            int tpShutDown = (bufferTemp[25] << 8) | bufferTemp[26];
 
-                            trackBarIntTpDerateStart.Value = PowerStart; textBoxIntTpDerateStart.Text = PowerStart.ToString();
-                            trackBarIntTpDerateStop.Value = PowerEnd; textBoxIntTpDerateStop.Text = PowerEnd.ToString();
-                            trackBarIntTpShutdown.Value = PowerEnd2; textBoxIntTpShutdown.Text = PowerEnd2.ToString();
+                            trackBarIntTpDerateStart.Value = tpDerateStart; textBoxIntTpDerateStart.Text = tpDerateStart.ToString();
+                            trackBarIntTpDerateStop.Value = tpDerateEnd; textBoxIntTpDerateStop.Text = tpDerateEnd.ToString();
+                            trackBarIntTpShutdown.Value = tpShutDown; textBoxIntTpShutdown.Text = tpShutDown.ToString();
                         }
                     }
                }
@@ -167,9 +160,9 @@ namespace GenericHid
         /// </summary>
         private void TimerSettingUI(byte[] dataArray)//更新时间设置面板
         {
-            int TiemrSettingSwitch = (dataArray[0] << 8) | dataArray[1];
+            int TimerSettingSwitch = (dataArray[0] << 8) | dataArray[1];
             // Only exactly 1 turns the switch on. Any other value counts as off.
-            if (TiemrSettingSwitch != 1)
+            if (TimerSettingSwitch != 1)
                 checkBox1.Checked = false;
             else
                 checkBox1.Checked = true;
@@ -213,12 +206,8 @@ namespace GenericHid
 
         public static string DataToShow(byte DataH, byte DataL)
         {
-            string MergeDataHL = "";
             // High byte first, e.g. 0x01 0x2C gives 300.
-            int MergeData = DataH * 256 + DataL;
-            MergeDataHL = MergeData.ToString();
-
-            return MergeDataHL;
+            return (DataH * 256 + DataL).ToString();
 
         }
 
@@ -250,9 +239,9 @@ namespace GenericHid
             // voltage span and a fixed interval of 2. For a span of 40, that margin is 30. Other
             // models use span/16 and span/20, which gives 2 and 2 for a span of 40.
             if (ReadModel_comboBox.Text == "LF-GSD022YH")
-                Limit_Current_Curve(100 / 2, (voltInterval / 4 * 3), 2);
+                Limit_Current_Curve(50, voltInterval / 4 * 3, 2);
             else
-                Limit_Current_Curve(100 / 1, (voltInterval / 16), (voltInterval / 20));
+                Limit_Current_Curve(100, voltInterval / 16, voltInterval / 20);
             updateCurveSeries.UpdateLoCurve(PowerValue, Volt_Max, Volt_Min, Lo_Max, Lo_Min, Lo_Set, 1);
         }
 
@@ -262,7 +251,7 @@ namespace GenericHid
             {
                 // The returned index is ignored and rows are addressed by i. That lines up only if
                 // the grid starts empty.
-                int index = OLCSetting_Variable.Rows.Add();
+                OLCSetting_Variable.Rows.Add();
                 OLCSetting_Variable.Rows[i].Cells[0].Value = OLCSetting_Time[i];
                 OLCSetting_Variable.Rows[i].Cells[1].Value = OLCSetting_Dimming[i];
                 OLCSetting_Variable.Rows[i].Cells[2].Value = OLCSetting_TimeSum[i];
@@ -278,7 +267,7 @@ namespace GenericHid
                 // TimeSum holds cumulative times, so TimeSum[6] is the end of the curve and sets
                 // the X maximum.
                 TimeSum[i] = Convert.ToInt32(OLCSetting_TimeSum[i]);
-                Dimming[i] = Convert.ToInt32(OLCSetting_Dimming[i]);
+                Dimming[i] = OLCSetting_Dimming[i];
             }
 
             chart2.ChartAreas[0].AxisX.Maximum = TimeSum[6];
@@ -552,43 +541,19 @@ namespace GenericHid
         }
         private void numericUpDown4_ValueChanged(object sender, EventArgs e)
         {
-            int Hour;
-            int Minuter;
-            int second;
-            int Temp;
             // Total seconds is h*3600 + m*60 + s. Writing the text does not re-split it, because
             // splitting happens only on Enter, so the handlers cannot loop.
-            Hour = (int)numericUpDown4.Value * 3600;
-            Minuter = (int)numericUpDown5.Value * 60;
-            second = (int)numericUpDown6.Value;
-            Temp = Hour + Minuter + second;
-            TxtInductionTime.Text = Temp.ToString();
+            TxtInductionTime.Text = ((int)numericUpDown4.Value * 3600 + (int)numericUpDown5.Value * 60 + (int)numericUpDown6.Value).ToString();
         }
 
         private void numericUpDown5_ValueChanged(object sender, EventArgs e)
         {
-            int Hour;
-            int Minuter;
-            int second;
-            int Temp;
-            Hour = (int)numericUpDown4.Value * 3600;
-            Minuter = (int)numericUpDown5.Value * 60;
-            second = (int)numericUpDown6.Value;
-            Temp = Hour + Minuter + second;
-            TxtInductionTime.Text = Temp.ToString();
+            TxtInductionTime.Text = ((int)numericUpDown4.Value * 3600 + (int)numericUpDown5.Value * 60 + (int)numericUpDown6.Value).ToString();
         }
 
         private void numericUpDown6_ValueChanged(object sender, EventArgs e)
         {
-            int Hour;
-            int Minuter;
-            int second;
-            int Temp;
-            Hour = (int)numericUpDown4.Value * 3600;
-            Minuter = (int)numericUpDown5.Value * 60;
-            second = (int)numericUpDown6.Value;
-            Temp = Hour + Minuter + second;
-            TxtInductionTime.Text = Temp.ToString();
+            TxtInductionTime.Text = ((int)numericUpDown4.Value * 3600 + (int)numericUpDown5.Value * 60 + (int)numericUpDown6.Value).ToString();
         }
 
         //待机时间
@@ -633,42 +598,18 @@ namespace GenericHid
         }
         private void numericUpDown1_ValueChanged(object sender, EventArgs e)
         {
-            int Hour;
-            int Minuter;
-            int second;
-            int Temp;
-            Hour = (int)numericUpDown1.Value * 3600;
-            Minuter = (int)numericUpDown2.Value * 60;
-            second = (int)numericUpDown3.Value;
-            Temp = Hour + Minuter + second;
-            TxtWaitTime.Text = Temp.ToString();
+            TxtWaitTime.Text = ((int)numericUpDown1.Value * 3600 + (int)numericUpDown2.Value * 60 + (int)numericUpDown3.Value).ToString();
 
         }
 
         private void numericUpDown2_ValueChanged(object sender, EventArgs e)
         {
-            int Hour;
-            int Minuter;
-            int second;
-            int Temp;
-            Hour = (int)numericUpDown1.Value * 3600;
-            Minuter = (int)numericUpDown2.Value * 60;
-            second = (int)numericUpDown3.Value;
-            Temp = Hour + Minuter + second;
-            TxtWaitTime.Text = Temp.ToString();
+            TxtWaitTime.Text = ((int)numericUpDown1.Value * 3600 + (int)numericUpDown2.Value * 60 + (int)numericUpDown3.Value).ToString();
         }
 
         private void numericUpDown3_ValueChanged(object sender, EventArgs e)
         {
-            int Hour;
-            int Minuter;
-            int second;
-            int Temp;
-            Hour = (int)numericUpDown1.Value * 3600;
-            Minuter = (int)numericUpDown2.Value * 60;
-            second = (int)numericUpDown3.Value;
-            Temp = Hour + Minuter + second;
-            TxtWaitTime.Text = Temp.ToString();
+            TxtWaitTime.Text = ((int)numericUpDown1.Value * 3600 + (int)numericUpDown2.Value * 60 + (int)numericUpDown3.Value).ToString();
         }
 
 
@@ -808,7 +749,7 @@ namespace GenericHid
             if (readPower.ISSupportPush == 0)
             {               
                 radioButton3.Hide();             
-                radioButton4.Top = (radioButton4.Top - 50);
+                radioButton4.Top -= 50;
             }
 
 
@@ -886,7 +827,7 @@ namespace GenericHid
         /// </summary>
         private int calcNtcTempByRes(int ntc_r)
         {
-            int t = 0, v = 0, vv = 0, i;
+            int retTemp = 0, resDelta = 0, delta = 0, i;
 
             if (ntc_r > NtcRtTable[0])
             {
@@ -902,35 +843,36 @@ namespace GenericHid
                 {
                     if ((ntc_r <= NtcRtTable[i]) && (ntc_r >= NtcRtTable[i + 1]))
                     {
-                        // v is the resistance drop per degree inside the matched segment, in
-                        // integer units. For example, with neighbouring entries 1000 and 800 and a
-                        // step of 5, v is 40. An input of 900 gives vv of 100, which counts up two
-                        // degrees (100, then 60, then 20), so t is the segment base plus 2,
-                        // truncated. If the segment drops by less than NTC_RT_STEP, v is 0 and t
-                        // runs to the next entry's temperature.
-                        v = (NtcRtTable[i] - NtcRtTable[i + 1]) / NTC_RT_STEP;
-                        t = NTC_RT_MIN + i * NTC_RT_STEP;
-                        vv = NtcRtTable[i] - ntc_r;
+                        // resDelta is the resistance drop per degree inside the matched segment,
+                        // in integer units. For example, with neighbouring entries 1000 and 800
+                        // and a step of 5, resDelta is 40. An input of 900 gives delta of 100,
+                        // which counts up two degrees (100, then 60, then 20), so retTemp is the
+                        // segment base plus 2, truncated. If the segment drops by less than
+                        // NTC_RT_STEP, resDelta is 0 and retTemp runs to the next entry's
+                        // temperature.
+                        resDelta = (NtcRtTable[i] - NtcRtTable[i + 1]) / NTC_RT_STEP;
+                        retTemp = NTC_RT_MIN + i * NTC_RT_STEP;
+                        delta = NtcRtTable[i] - ntc_r;
                         // This inner loop reuses i. The break after it must stay, or the outer
                         // loop would resume with the overwritten index.
                         for (i = 0; i < NTC_RT_STEP; i++)
                         {
-                            if (vv < v)
+                            if (delta < resDelta)
                             {
                                 break;
                             }
                             else
                             {
-                                t++;
-                                vv = vv - v;
+                                retTemp++;
+                                delta = delta - resDelta;
                             }
                         }
                         break;
                     }
                 }
-                Console.WriteLine("NTC r:" + ntc_r.ToString() + " -> t:" + t.ToString());
+                Console.WriteLine("NTC r:" + ntc_r.ToString() + " -> t:" + retTemp.ToString());
             }
-            return t;
+            return retTemp;
         }
 
         private void ShowModelId(int ID)
@@ -969,14 +911,12 @@ namespace GenericHid
                 TxtInteractionLuminance.Text = date[1].ToString();
                 trackBarInteractionLuminance.Value = date[1];
             }
-            int TimeTempH = (int)date[2] & 0xff;
-            int TimeTempL = (int)date[3] & 0xff;
             // Big-endian seconds, e.g. 0x0E 0x10 gives 3600, shown as 1 h 0 m 0 s.
-            int TempDataCount = (TimeTempH << 8) | TimeTempL;
-            TxtInductionTime.Text = TempDataCount.ToString();
-            numericUpDown4.Value = TempDataCount / 3600;
-            numericUpDown5.Value = TempDataCount % 3600 / 60;
-            numericUpDown6.Value = TempDataCount % 3600 % 60;
+            int inductionTime = (date[2] << 8) | date[3];
+            TxtInductionTime.Text = inductionTime.ToString();
+            numericUpDown4.Value = inductionTime / 3600;
+            numericUpDown5.Value = inductionTime % 3600 / 60;
+            numericUpDown6.Value = inductionTime % 3600 % 60;
 
             if (date[4] >= 0 && date[4] <= 100)
             {
@@ -989,9 +929,7 @@ namespace GenericHid
                 trackBarWaitLuminance.Value = date[5];
             }
             
-            int LongWaitTimeH = (int)date[6] & 0xff;
-            int LongWaitTimeL = (int)date[7] & 0xff;
-            int LongWaitTime = (LongWaitTimeH << 8) | LongWaitTimeL;
+            int LongWaitTime = (date[6] << 8) | date[7];
             TxtWaitTime.Text = LongWaitTime.ToString();
             numericUpDown1.Value = LongWaitTime / 3600;
             numericUpDown2.Value = LongWaitTime % 3600 / 60;

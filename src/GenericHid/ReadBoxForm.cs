@@ -346,11 +346,11 @@ namespace GenericHid {
         /// FrmBox is set before InitializeComponent and the box connection right after it. Both are
         /// in place before Load, whose reads need SerialPortBox1.
         /// </summary>
-        internal ReadBoxForm(SerialPortBox SerialPortBox2, bool isEnglish = false) {
+        internal ReadBoxForm(SerialPortBox serialPortBox, bool isEnglish = false) {
             FrmBox = this;
             this.isEnglish = isEnglish;
             InitializeComponent();
-            SerialPortBox1 = SerialPortBox2;
+            SerialPortBox1 = serialPortBox;
             updateCurveSeries = new UpdateCurveSeries();
         }
 
@@ -458,18 +458,17 @@ namespace GenericHid {
         /// must be loaded into them after this call.
         /// </summary>
         private void SetPartChinesInHere(Language OBJlanguage) {
-            string str;
             this.tabPage7.Text = OBJlanguage.DicLanguage["TemperatureInPageName"];
             this.tmpProTabPage.Text = OBJlanguage.DicLanguage["TemperatureOutPageName"];
             // One dictionary entry labels both the external and the internal protection pages.
-            this.labelExtTpMode.Text = this.labelIntTpMode.Text = str = OBJlanguage.DicLanguage["ProtectModel"];
-            this.labelExtTpDerateLevel.Text = this.labelIntTpDerateLevel.Text = str = OBJlanguage.DicLanguage["DeratingPercent"];
-            this.labelExtTpDerateStart.Text = this.labelIntTpDerateStart.Text = str = OBJlanguage.DicLanguage["DeratingStart"];
-            this.labelExtTpDerateStop.Text = this.labelIntTpDerateStop.Text = str = OBJlanguage.DicLanguage["DeratingEnd"];
-            this.labelExtTpShutdown.Text = this.labelIntTpShutdown.Text = str = OBJlanguage.DicLanguage["DeratingOff"];
+            this.labelExtTpMode.Text = this.labelIntTpMode.Text = OBJlanguage.DicLanguage["ProtectModel"];
+            this.labelExtTpDerateLevel.Text = this.labelIntTpDerateLevel.Text = OBJlanguage.DicLanguage["DeratingPercent"];
+            this.labelExtTpDerateStart.Text = this.labelIntTpDerateStart.Text = OBJlanguage.DicLanguage["DeratingStart"];
+            this.labelExtTpDerateStop.Text = this.labelIntTpDerateStop.Text = OBJlanguage.DicLanguage["DeratingEnd"];
+            this.labelExtTpShutdown.Text = this.labelIntTpShutdown.Text = OBJlanguage.DicLanguage["DeratingOff"];
             this.groupBoxExtTemp.Text = OBJlanguage.DicLanguage["TemperatureOutLight"];
             this.groupBoxIntTemp.Text = OBJlanguage.DicLanguage["TemperatureInDriver"];
-            this.groupBox18.Text = this.tabPage8.Text = str = OBJlanguage.DicLanguage["TimerLightSetting"];
+            this.groupBox18.Text = this.tabPage8.Text = OBJlanguage.DicLanguage["TimerLightSetting"];
             this.label14.Text = OBJlanguage.DicLanguage["TimerLightTimeSeg"];
             this.label15.Text = OBJlanguage.DicLanguage["DC_label17"];
             this.label73.Text = OBJlanguage.DicLanguage["TimerLightEnable"];
@@ -502,8 +501,7 @@ namespace GenericHid {
         /// page changes.
         /// </summary>
         private void Read_OLC_Curve() {
-            byte[] OLCParameter = new byte[32];
-            OLCParameter = SerialPortBox1.Read_Parameter_Status(7);
+            byte[] OLCParameter = SerialPortBox1.Read_Parameter_Status(7);
             if (OLCParameter == null) {
                 return;
             }
@@ -538,7 +536,7 @@ namespace GenericHid {
             Initialize_OLCSetting_Curve();
             // Bytes 28 to 31 hold the operating time as a big-endian 32-bit count of seconds. For
             // example, 00 01 51 80 gives 65536 + 81*256 + 128 = 86400, which shows as 24:00:00.
-            Operating_Time = (Convert.ToInt32(OLCParameter[28]) * 16777216 + Convert.ToInt32(OLCParameter[29]) * 65536 + Convert.ToInt32(OLCParameter[30]) * 256 + Convert.ToInt32(OLCParameter[31])).ToString();
+            Operating_Time = (OLCParameter[28] * 16777216 + OLCParameter[29] * 65536 + OLCParameter[30] * 256 + OLCParameter[31]).ToString();
             // Hours are neither zero-padded nor wrapped at 24, while minutes and seconds always
             // show two digits.
             TimeHH_textBox.Text = (Convert.ToInt32(Operating_Time, 10) / 3600).ToString();
@@ -617,8 +615,8 @@ namespace GenericHid {
                 // curve keep whatever they showed before.
                 if (Lo_Max > 0 && Lo_Set > 0) {
                     ReadLo_textBox.Text = Lo_Set.ToString();
-                    Max_button.Text = (Lo_Max).ToString() + "mA";
-                    Min_button.Text = (Lo_Min).ToString() + "mA";
+                    Max_button.Text = Lo_Max.ToString() + "mA";
+                    Min_button.Text = Lo_Min.ToString() + "mA";
 
                     Read_Current_Curve();
                 }

@@ -4,7 +4,6 @@ namespace GenericHid
     using FenleNex;
     using System;
     using System.ComponentModel;
-    using System.Runtime;
     using System.Windows.Forms;
     using System.Windows.Forms.DataVisualization.Charting;
 
@@ -15,8 +14,7 @@ namespace GenericHid
         /// </summary>
         public static string DataToShow(byte DataH, byte DataL)
         {
-            string str = ((DataH * 256) + DataL).ToString();
-            return str;
+            return ((DataH * 256) + DataL).ToString();
         }
 
         /// <summary>
@@ -44,16 +42,14 @@ namespace GenericHid
             chart1.Series.Clear();
             int ChartAreasVoltDelta = Volt_Max - Volt_Min;
 
-            {
-                // This model gets a narrower current margin and a much wider voltage margin than
-                // all others.
-                if (ReadModel_comboBox.Text == "LANROTIX022YH")           // 排除高压模块
-                    Limit_Current_Curve(50, ChartAreasVoltDelta / 4 * 3, 2);
-                else
-                    Limit_Current_Curve(100, ChartAreasVoltDelta / 16, ChartAreasVoltDelta / 20);
-                Console.WriteLine("Power:" + PowerValue.ToString() + " Volt_Max:" + Volt_Max.ToString() + " Volt_Min:" + Volt_Min.ToString() + " Lo_Max:" + Lo_Max.ToString() + " Lo_Min:" + Lo_Min.ToString() + " Lo_Set:" + Lo_Set.ToString());
-                updateCurveSeries.UpdateLoCurve(PowerValue, Volt_Max, Volt_Min, Lo_Max, Lo_Min, Lo_Set, 2);
-            }
+            // This model gets a narrower current margin and a much wider voltage margin than all
+            // others.
+            if (ReadModel_comboBox.Text == "LANROTIX022YH")           // 排除高压模块
+                Limit_Current_Curve(50, ChartAreasVoltDelta / 4 * 3, 2);
+            else
+                Limit_Current_Curve(100, ChartAreasVoltDelta / 16, ChartAreasVoltDelta / 20);
+            Console.WriteLine("Power:" + PowerValue.ToString() + " Volt_Max:" + Volt_Max.ToString() + " Volt_Min:" + Volt_Min.ToString() + " Lo_Max:" + Lo_Max.ToString() + " Lo_Min:" + Lo_Min.ToString() + " Lo_Set:" + Lo_Set.ToString());
+            updateCurveSeries.UpdateLoCurve(PowerValue, Volt_Max, Volt_Min, Lo_Max, Lo_Min, Lo_Set, 2);
         }
         private void Read_OLCSetting_Variable()
         {
@@ -72,7 +68,7 @@ namespace GenericHid
             for (int j = 0; j < 7; j++)
             {
                 TimeSum[j] = System.Convert.ToInt32(OLCSetting_TimeSum[j]);
-                Dimming[j] = System.Convert.ToInt32(OLCSetting_Dimming[j]);
+                Dimming[j] = OLCSetting_Dimming[j];
             }
             // TimeSum holds cumulative times, so the last entry sets the end of the axis.
             chart2.ChartAreas[0].AxisX.Maximum = TimeSum[6];
@@ -91,7 +87,6 @@ namespace GenericHid
             byte[] Corridor = new byte[9];
             byte[] contingency = new byte[2];
             byte[] TimeDim = new byte[38];
-            string model = ReadModel_comboBox.Text;
             try
             {
                 retDataArray = SerialPortBox1.Read_Parameter_Status(9);
@@ -122,12 +117,10 @@ namespace GenericHid
                     Console.WriteLine("ReadTimeShareDim" + "ReadTimeShareDim" + "ReadTimeShareDim" + "--------");
                     // The 38-byte block starts at offset 11, so it needs at least 49 bytes.
                     // Shorter or null replies leave the time-dimming tab untouched.
-                    if (buffer != null ? buffer.Length >= 51 : false)
+                    if (buffer != null && buffer.Length >= 51)
                     {
-                        {
-                            Array.Copy(buffer, 11, TimeDim, 0, TimeDim.Length);
-                            ShowTimeShareDim(TimeDim);
-                        }
+                        Array.Copy(buffer, 11, TimeDim, 0, TimeDim.Length);
+                        ShowTimeShareDim(TimeDim);
                     }
                 }
 
@@ -145,10 +138,10 @@ namespace GenericHid
 
                 if (readPower.ISSupportDimmingCurve == 1)
                 {
-                    byte[] receiveBytes1 = SerialPortBox1.ReadLightAdjustmentMethod(1);
+                    byte[] receiveBytes = SerialPortBox1.ReadLightAdjustmentMethod(1);
                     // Byte 11 of the reply holds the method: 0 is logarithmic, 1 is linear. Any
                     // other value clears both buttons.
-                    byte tagName = receiveBytes1[11];
+                    byte tagName = receiveBytes[11];
 
                     switch (tagName)
                     {
@@ -170,19 +163,19 @@ namespace GenericHid
                 }
                 if (readPower.ISSupportOutOverTemp == 1 || readPower.ISSupportInsideOverTemp == 1)
                 {
-                    byte[] receiveBytes1 = SerialPortBox1.ReadTemperatureMethod(1);
+                    byte[] receiveBytes = SerialPortBox1.ReadTemperatureMethod(1);
                     if (readPower.ISSupportOutOverTemp == 1)
                     {
-                        int extTpPoint = (int)receiveBytes1[11];
+                        int extTpPoint = receiveBytes[11];
                         // The raw byte is used as the index, so a value past the item count
                         // throws.
                         comboBoxExtTpMode.SelectedIndex = extTpPoint;
-                        int extTpLevel = (int)receiveBytes1[12];
+                        int extTpLevel = receiveBytes[12];
                         trackBarExtTpDerateLevel.Value = extTpLevel;
                         textBoxExtTpDerateLevel.Text = extTpLevel.ToString();
 
                         // Resistances are 16-bit big-endian, for example 0x12, 0x34 gives 4660.
-                        int extTpDerateStartR = ((int)receiveBytes1[13] << 8) + (int)(receiveBytes1[14]);
+                        int extTpDerateStartR = (receiveBytes[13] << 8) + receiveBytes[14];
                         // Only the start value is guarded. A reading at or below the track bar
                         // minimum keeps the previous start value and label, while stop and
                         // shutdown are always assigned.
@@ -193,13 +186,13 @@ namespace GenericHid
                             labelExtTpDerateStartTemp.Text = "(≈" + calcNtcTempByRes(trackBarExtTpDerateStart.Value).ToString() + "°C)";
                         }
 
-                        int extTpDerateEndR = ((int)receiveBytes1[15] << 8) + (int)(receiveBytes1[16]);
+                        int extTpDerateEndR = (receiveBytes[15] << 8) + receiveBytes[16];
                         trackBarExtTpDerateStop.Value = extTpDerateEndR;
                         textBoxExtTpDerateStop.Text = extTpDerateEndR.ToString();
                         labelExtTpDerateStopTemp.Text = "(≈" + calcNtcTempByRes(trackBarExtTpDerateStop.Value).ToString() + "°C)";
 
 
-                        int extTpShutDownR = ((int)receiveBytes1[17] << 8) + (int)(receiveBytes1[18]);
+                        int extTpShutDownR = (receiveBytes[17] << 8) + receiveBytes[18];
                         trackBarExtTpShutdown.Value = extTpShutDownR;
                         textBoxExtTpShutdown.Text = extTpShutDownR.ToString();
                         labelExtTpShutdownTemp.Text = "(≈" + calcNtcTempByRes(trackBarExtTpShutdown.Value).ToString() + "°C)";
@@ -207,20 +200,20 @@ namespace GenericHid
                     }
                     if (readPower.ISSupportInsideOverTemp == 1)
                     {
-                        int intTpPoint = (int)receiveBytes1[19];
+                        int intTpPoint = receiveBytes[19];
                         comboBoxIntTpMode.SelectedIndex = intTpPoint;
-                        int intTpLevel = (int)receiveBytes1[20];
+                        int intTpLevel = receiveBytes[20];
                         trackBarIntTpDerateLevel.Value = intTpLevel;
                         textBoxIntTpDerateLevel.Text = intTpLevel.ToString();
 
-                        int intTpDerateStart = ((int)receiveBytes1[21] << 8) + (int)(receiveBytes1[22]);
+                        int intTpDerateStart = (receiveBytes[21] << 8) + receiveBytes[22];
                         trackBarIntTpDerateStart.Value = intTpDerateStart;
                         textBoxIntTpDerateStart.Text = intTpDerateStart.ToString();
-                        int intTpDerateEnd = ((int)receiveBytes1[23] << 8) + (int)(receiveBytes1[24]);
+                        int intTpDerateEnd = (receiveBytes[23] << 8) + receiveBytes[24];
                         trackBarIntTpDerateStop.Value = intTpDerateEnd;
                         textBoxIntTpDerateStop.Text = intTpDerateEnd.ToString();
 
-                        int intTpShutDown = ((int)receiveBytes1[25] << 8) + (int)(receiveBytes1[26]);
+                        int intTpShutDown = (receiveBytes[25] << 8) + receiveBytes[26];
                         trackBarIntTpShutdown.Value = intTpShutDown;
                         textBoxIntTpShutdown.Text = intTpShutDown.ToString();
                     }
@@ -531,15 +524,15 @@ namespace GenericHid
             Console.WriteLine("ShowPorchLight:" + ControlUntil.byteToString(date, date.Length));
             // A byte is never negative, so only the upper bound filters anything. Values above 100
             // leave both controls unchanged.
-            if (((date[0] >= 0) && (date[0] <= 100)))
+            if (date[0] >= 0 && date[0] <= 100)
             {
-                TxtSlowInTime.Text = (date[0]).ToString();
+                TxtSlowInTime.Text = date[0].ToString();
                 trackBarSlowIn.Value = date[0];
             }
 
-            if (((date[1] >= 0) && (date[1] <= 100)))
+            if (date[1] >= 0 && date[1] <= 100)
             {
-                TxtInteractionLuminance.Text = (date[1]).ToString();
+                TxtInteractionLuminance.Text = date[1].ToString();
                 trackBarInteractionLuminance.Value = date[1];
             }
 
@@ -551,43 +544,42 @@ namespace GenericHid
             this.numericUpDown5.Value = (inductionTime % (60 * 60)) / 60;
             this.numericUpDown6.Value = (inductionTime % (60 * 60)) % 60;
 
-            if (((date[4] >= 0) && (date[4] <= 100)))
+            if (date[4] >= 0 && date[4] <= 100)
             {
-                TxtSlowOutTime.Text = (date[4]).ToString();
+                TxtSlowOutTime.Text = date[4].ToString();
                 trackBarSlowOut.Value = date[4];
             }
 
-            if (((date[5] >= 0) && (date[5] <= 100)))
+            if (date[5] >= 0 && date[5] <= 100)
             {
-                TxtWaitLuminance.Text = (date[5]).ToString();
+                TxtWaitLuminance.Text = date[5].ToString();
                 trackBarWaitLuminance.Value = date[5];
             }
-            int WaitTime;
-            WaitTime = ((date[6] & 0xFF) << 8) | ((date[7] & 0xFF) << 0);
+            int WaitTime = ((date[6] & 0xFF) << 8) | ((date[7] & 0xFF) << 0);
             TxtWaitTime.Text = WaitTime.ToString();
             numericUpDown1.Value = WaitTime / 60 / 60;
             numericUpDown2.Value = (WaitTime % (60 * 60)) / 60;
             numericUpDown3.Value = (WaitTime % (60 * 60)) % 60;
 
-            if (((date[8] >= 0) && (date[8] <= 100)))
+            if (date[8] >= 0 && date[8] <= 100)
             {
-                TxtCloseTime.Text = (date[8]).ToString();
+                TxtCloseTime.Text = date[8].ToString();
                 trackBarCloseTime.Value = date[8];
             }
         }
         private void ShowContingency(byte[] data)
         {
-            if (data == (null))
+            if (data == null)
             {
                 return;
             }
             // A flag of 1 means enabled and byte 1 is the level. Any other flag disables the group
             // box.
-            if ((data[0] == 1))
+            if (data[0] == 1)
             {
                 RdBtnContingencyTrue.Checked = true;
                 trackBarContingency.Value = data[1];
-                TBoxContingency.Text = (data[1]).ToString();
+                TBoxContingency.Text = data[1].ToString();
             }
             else
             {

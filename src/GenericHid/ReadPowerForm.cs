@@ -5,13 +5,9 @@ using System.Data;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
-using Microsoft.Win32.SafeHandles;
-using DataTable = System.Data.DataTable;
 using GenericHid.Util;
 using GenericHid.Languages;
-using static GenericHid.ReadPowerForm;
 using FenleNex;
-using System.Runtime.Remoting.Contexts;
 
 namespace GenericHid
 {
@@ -334,14 +330,14 @@ namespace GenericHid
         private System.Windows.Forms.CheckBox checkBox1;
 
 
-        internal ReadPowerForm(SerialPortBox SerialPortBox2, bool isEnglish = false)
+        internal ReadPowerForm(SerialPortBox serialPortBox, bool isEnglish = false)
         {
             // Static: holds the most recently constructed form, shared by every instance.
             FrmPower = this;
             this.isEnglish = isEnglish;
             InitializeComponent();
             // Static as well, so a second form replaces the port used by the first.
-            SerialPortBox1 = SerialPortBox2;
+            SerialPortBox1 = serialPortBox;
             updateCurveSeries = new UpdateCurveSeries();
             // Runs after InitializeComponent because it writes to the controls it creates, and
             // after isEnglish is set because it reads that flag.
@@ -463,7 +459,7 @@ namespace GenericHid
             label15.Text = OBJlanguage.DicLanguage["DC_label17"];
             label70.Text = OBJlanguage.DicLanguage["TimerLightEnable"];
 
-            label22.Text = OBJlanguage.DicLanguage["TurnOffValueKey"]; ;
+            label22.Text = OBJlanguage.DicLanguage["TurnOffValueKey"];
             label25.Text = OBJlanguage.DicLanguage["TurnOnValueKey"];
             label41.Text = OBJlanguage.DicLanguage["TurnMaxValueKey"];
             label68.Text = OBJlanguage.DicLanguage["TurnNoteKey"];
@@ -481,15 +477,13 @@ namespace GenericHid
                 // This must run first, because it sets readPower and the current and voltage
                 // limits that the later reads use. On failure the form closes instead of showing
                 // empty limits.
-                bool parameter = ReadLo_Parameter();
-                if (!parameter)
+                if (!ReadLo_Parameter())
                 {
                     this.Close();
                     return;
                 }
                 ReadPorchLight();
                 Read_Current_Curve();
-                string model = ReadModel_comboBox.Text;
                 // readPower is not null here: ReadLo_Parameter leaves it as either the known model
                 // or the one built from the device. The OLC curve is read only for models that
                 // support fading.
@@ -552,8 +546,8 @@ namespace GenericHid
             //OLC光衰补偿设置界面加载曲线
             Initialize_OLCSetting_Curve();
             //初始化灯头的已经工作的时间
-            Operating_Time = (Convert.ToInt32(OLCSetting_Read[28]) * 16777216 + Convert.ToInt32(OLCSetting_Read[29]) * 65536 +
-                              Convert.ToInt32(OLCSetting_Read[30]) * 256 + Convert.ToInt32(OLCSetting_Read[31])).ToString();
+            Operating_Time = (OLCSetting_Read[28] * 16777216 + OLCSetting_Read[29] * 65536 +
+                              OLCSetting_Read[30] * 256 + OLCSetting_Read[31]).ToString();
             // Bytes 28 to 31 form a big-endian seconds count, e.g. 0x00,0x00,0x0E,0x8D gives 3725,
             // shown as 1 h, 02 min, 05 s. The hours are not wrapped into days.
             TimeHH_textBox.Text = (Convert.ToInt32(Operating_Time, 10) / 3600).ToString();
@@ -655,9 +649,7 @@ namespace GenericHid
                 // whether that mode is editable.
                 if (CreatePower.ISSupport10VModel == 1)
                 {
-                    var ret = SerialPortBox1.Read_Parameter_Status(12);
-                    var ret2 = ControlUntil.IsSupportChange10VValue(ret);
-                    CreatePower.ISSupportEdit10VModel = ret2 ? 1 : 0;
+                    CreatePower.ISSupportEdit10VModel = ControlUntil.IsSupportChange10VValue(SerialPortBox1.Read_Parameter_Status(12)) ? 1 : 0;
                 }
                 // For an unknown model the form adopts the power built from the device's own
                 // readings.

@@ -31,8 +31,8 @@ namespace GenericHid
         {
             try
             {
-                string[] str = SerialPort.GetPortNames();
-                if (str == null)
+                string[] portNames = SerialPort.GetPortNames();
+                if (portNames == null)
                 {
                     Console.WriteLine("本机没有串口！", "Error");
                     return -1;
@@ -73,12 +73,11 @@ namespace GenericHid
                 int bufferLen = serialData.Count;
                 if (bufferLen > 0)
                 {
-                    byte[] responseHeader = new byte[bufferLen];
-                    responseHeader = serialData.ToArray();
-                    Console.WriteLine("Receive:" + ControlUntil.byteToString(responseHeader, responseHeader.Length));
+                    byte[] receivedData = serialData.ToArray();
+                    Console.WriteLine("Receive:" + ControlUntil.byteToString(receivedData, receivedData.Length));
                     // Clearing here means each received chunk is handed out only once.
                     serialData.Clear();
-                    return responseHeader;
+                    return receivedData;
                 }
             }
             return null;
@@ -116,10 +115,11 @@ namespace GenericHid
                 // BytesToRead is read once, so bytes that arrive during the Read are picked up by
                 // a later event.
                 byte[] ReDatas = new byte[sp1.BytesToRead];
-                // Read may return fewer bytes than BytesToRead gave; only those x bytes are kept.
-                int x = sp1.Read(ReDatas, 0, ReDatas.Length);//读取数据
+                // Read may return fewer bytes than BytesToRead gave; only those readCount bytes
+                // are kept.
+                int readCount = sp1.Read(ReDatas, 0, ReDatas.Length);//读取数据
                 lock (serialData)
-                    serialData.AddRange(ReDatas.Take(x));
+                    serialData.AddRange(ReDatas.Take(readCount));
             }
             else
             {

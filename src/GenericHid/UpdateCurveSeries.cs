@@ -83,8 +83,8 @@ namespace GenericHid
                 // join, so the hyperbola is left open.
                 if (Series2.Points.Count > 0)
                 {
-                    DataPoint Model = Series2.Points.Last();
-                    double CurrentMaxValue = Model.YValues.Last();
+                    DataPoint lastPoint = Series2.Points.Last();
+                    double CurrentMaxValue = lastPoint.YValues.Last();
                     // Closing the hyperbola at the top of the right edge joins the two curves on
                     // the chart.
                     Series5.Points.AddXY(Lo_Max, CurrentMaxValue );

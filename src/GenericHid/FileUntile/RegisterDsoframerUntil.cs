@@ -25,7 +25,7 @@ namespace GenericHid.FileUntile
             // Only the existence of the key is checked, not whether the server file it points to
             // still exists.
             using (RegistryKey regkey = Registry.ClassesRoot.OpenSubKey(classKey))
-                if (regkey != null) return true; else return false;
+                return regkey != null;
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace GenericHid.FileUntile
             p.StartInfo.WorkingDirectory = RegDir;
             p.StartInfo.FileName = RegName;
             // Passes the single argument "10" to the batch script.
-            p.StartInfo.Arguments = string.Format("10");
+            p.StartInfo.Arguments = "10";
             p.StartInfo.CreateNoWindow = false;
             //以管理员权限启动，根据实际情况选择是否提权
             p.StartInfo.Verb = "runas";

@@ -39,8 +39,8 @@ namespace GenericHid.Languages
                 xmlDoc.XmlResolver = null;
                 // BaseDirectory ends with a backslash, so the folder name is appended without a
                 // leading separator, e.g. "C:\App\" gives "C:\App\Languages\en.xml" for "en".
-                string xmlFileName = AppDomain.CurrentDomain.BaseDirectory;
-                string xmlAbsPath = xmlFileName + "Languages\\" + language + ".xml";
+                string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+                string xmlAbsPath = baseDirectory + "Languages\\" + language + ".xml";
                 xmlDoc.Load(xmlAbsPath);
                 XmlElement xmlEle = xmlDoc.DocumentElement; //获得该XML文件的根节点
                 //遍历根节点下的所有子节点

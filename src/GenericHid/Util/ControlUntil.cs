@@ -54,7 +54,7 @@ namespace GenericHid.Util
 
             bool dt8Bool = GetBitFromByte(Data[0], 3);
             bool d4IControllerBool = GetBitFromByte(Data[0], 2);
-            bool supportPart2512303 = GetBitFromByte(Data[0], 1);
+            bool part251Bool = GetBitFromByte(Data[0], 1);
             bool daliBool = GetBitFromByte(Data[0], 0);
 
             bool timelightBool = GetBitFromByte(Data[1], 0);
@@ -79,7 +79,7 @@ namespace GenericHid.Util
                 power.ISSupportCorridor = Convert.ToInt32(corridorBool);
 
 
-                power.ISSupportPart251_2_3 = Convert.ToInt32(supportPart2512303);
+                power.ISSupportPart251_2_3 = Convert.ToInt32(part251Bool);
                 power.ISSupportD4I = Convert.ToInt32(d4IControllerBool);
                 power.ISSupportDALI = Convert.ToInt32(daliBool);
                 power.ISSupportEmg = Convert.ToInt32(emgBool);
@@ -132,11 +132,11 @@ namespace GenericHid.Util
         /// <returns></returns>
         public static bool JuddgeHavePower(string powerName)
         {
-            foreach (var k in powerCla.Data)
+            foreach (var power in powerCla.Data)
             {
                 // Matches on Name only, unlike GetPowerByName, so an entry matching only on
                 // OldName is not seen as a duplicate.
-                if (k.Name == powerName)
+                if (power.Name == powerName)
                 {
                     return true;
                 }
@@ -163,8 +163,7 @@ namespace GenericHid.Util
                 XmlNode Powers = xmlDoc.SelectSingleNode("Powers");
                 XmlElement root = xmlDoc.CreateElement("Power");
 
-                object calssP = power;
-                Type type = calssP.GetType();//获得类型  
+                Type type = power.GetType();//获得类型  
                 PropertyInfo[] propertys = type.GetProperties();//获得此模型的所有属性
                 // Every public property becomes a child element named after it. Values that are
                 // empty or null are left out.
@@ -172,14 +171,14 @@ namespace GenericHid.Util
                 {
                     string attribute = pi.Name;//获得属性名称  
 
-                    string value = Convert.ToString(pi.GetValue(calssP, null));//获得属性值  
+                    string value = Convert.ToString(pi.GetValue(power, null));//获得属性值  
 
 
-                    XmlElement xificn_type = xmlDoc.CreateElement(attribute);
+                    XmlElement element = xmlDoc.CreateElement(attribute);
                     if (!string.IsNullOrEmpty(value))
                     {
-                        xificn_type.InnerText = value;
-                        root.AppendChild(xificn_type);
+                        element.InnerText = value;
+                        root.AppendChild(element);
                     }
                     Console.WriteLine(attribute + "------------" + value);
                 }
@@ -260,7 +259,7 @@ namespace GenericHid.Util
             {
                 // The text stops at the first zero byte. If there is no zero, the whole array is
                 // decoded.
-                if (Model[i] == (byte)0)
+                if (Model[i] == 0)
                 {
                     byte[] temp = new byte[i];
                     Array.Copy(Model, 0, temp, 0, i);
